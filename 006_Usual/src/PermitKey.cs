@@ -1,0 +1,157 @@
+using System;
+using System.Data.SqlClient;
+using System.Windows.Forms;
+using System.Runtime.Serialization.Formatters.Binary;
+
+
+using DBUtility;
+using EmrCommon;
+using DBSql;
+using DBModel;
+using DBEmr.BLL;
+using DBEmr.DAL;
+using DBSysSet;
+using DBModel.VO;
+using DBHis.BLL;
+
+
+namespace Usual
+{
+    /// <summary>
+    /// KeyPress filters to attach to input fields. Handled = true rejects the key. Characters above
+    /// 255 make Convert.ToByte throw, the empty catch swallows it, and the key is then let through.
+    /// </summary>
+    public abstract class PermitKey
+    {
+        /// <summary>
+        /// 身份证允许在0到9,x之间
+        /// </summary>
+        public static void PermitPID(Object sender, System.Windows.Forms.KeyPressEventArgs e)
+        {
+            try
+            {
+                byte bKeyAscll = System.Convert.ToByte(e.KeyChar);
+
+                // Allows digits, lower-case x, Backspace (8) and Enter (13). Upper-case X is
+                // rejected.
+                if ((bKeyAscll >= 48 && bKeyAscll <= 57) || (bKeyAscll == 120) || (bKeyAscll == 8) || (bKeyAscll == 13))
+                {
+
+                    e.Handled = false;
+                }
+                else
+                {
+                    e.Handled = true;
+                }
+            }
+            catch
+            { }
+
+        }
+
+        public static void PermitPress(Object sender, System.Windows.Forms.KeyPressEventArgs e)
+        {
+            try
+            {
+                byte bKeyAscll = System.Convert.ToByte(e.KeyChar);
+
+                // Allows digits, '/' (47), Backspace and Enter.
+                if ((bKeyAscll >= 48 && bKeyAscll <= 57) || (bKeyAscll == 47) || (bKeyAscll == 8) || (bKeyAscll == 13))
+                {
+
+                    e.Handled = false;
+                }
+                else
+                {
+                    e.Handled = true;
+                }
+            }
+            catch
+            { }
+
+        }
+
+        public static void PermitFloat(Object sender, System.Windows.Forms.KeyPressEventArgs e)
+        {
+            try
+            {
+                byte bKeyAscll = System.Convert.ToByte(e.KeyChar);
+
+                // Allows digits and '.'. Several dots are not blocked here.
+                if ((bKeyAscll >= 48 && bKeyAscll <= 57) || (bKeyAscll == 46) || (bKeyAscll == 8) || (bKeyAscll == 13))
+                {
+
+                    e.Handled = false;
+                }
+                else
+                {
+                    e.Handled = true;
+                }
+            }
+            catch
+            { }
+
+        }
+
+        public static void PermitDigitAndChar(Object sender, System.Windows.Forms.KeyPressEventArgs e)
+        {
+            try
+            {
+                byte bKeyAscll = System.Convert.ToByte(e.KeyChar);
+
+                // 65-92 includes '[' and '\' as well as A-Z. The second Backspace test adds
+                // nothing, so only Backspace is allowed besides letters and digits, and Enter is
+                // rejected.
+                if ((!((bKeyAscll >= 48 && bKeyAscll <= 57) || (bKeyAscll >= 65 && bKeyAscll <= 92) || (bKeyAscll >= 97 && bKeyAscll <= 122) || (bKeyAscll == 8))) && (bKeyAscll != 8))
+                {
+                    e.Handled = true;
+                }
+                else
+                {
+                    e.Handled = false;
+                }
+            }
+            catch
+            { }
+        }
+        public static void PermitDigit(Object sender, System.Windows.Forms.KeyPressEventArgs e)
+        {
+            try
+            {
+                byte bKeyAscll = System.Convert.ToByte(e.KeyChar);
+
+                // Only digits and Backspace pass. Enter is rejected.
+                if ((!((bKeyAscll >= 48 && bKeyAscll <= 57) || (bKeyAscll == 8))) && (bKeyAscll != 8))
+                {
+                    e.Handled = true;
+                }
+                else
+                {
+                    e.Handled = false;
+                }
+            }
+            catch
+            { }
+        }
+        public static void PermitChar(Object sender, System.Windows.Forms.KeyPressEventArgs e)
+        {
+            try
+            {
+                byte bKeyAscll = System.Convert.ToByte(e.KeyChar);
+
+                // Letters, '[', '\' and Backspace pass.
+                if ((!((bKeyAscll >= 65 && bKeyAscll <= 92) || (bKeyAscll >= 97 && bKeyAscll <= 122) || (bKeyAscll == 8))) && (bKeyAscll != 8))
+                {
+
+                    e.Handled = true;
+                }
+                else
+                {
+                    e.Handled = false;
+                }
+            }
+            catch
+            { }
+        }
+    }
+}
