@@ -4,14 +4,8 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Runtime.Serialization.Formatters.Binary;
 using DBUtility;
-using EmrCommon;
-using DBSql;
-using DBModel;
 using DBEmr.BLL;
 using DBEmr.DAL;
-using DBSysSet;
-using DBModel.VO;
-using DBHis.BLL;
 using TheFTP;
 
 namespace Usual

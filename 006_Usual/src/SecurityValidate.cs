@@ -5,13 +5,9 @@ using System.IO;
 using System.Collections;
 using System.Windows.Forms;
 using System.Runtime.Serialization.Formatters.Binary;
-using EmrCommon;
-using DBSql;
-using DBModel;
 using DBUtility;
 using DBEmr.BLL;
 using DBEmr.DAL;
-using DBSysSet;
 using EmrEnrol;
 
 

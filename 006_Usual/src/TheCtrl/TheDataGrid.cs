@@ -6,15 +6,10 @@ using System.Data.SqlClient;
 using System.Runtime.Serialization.Formatters.Binary;
 using DBUtility;
 
-using DBSql;
-using DBModel;
-using DBSysSet.Control;
 
 
 using DBEmr.DAL;
 using DBEmr.BLL;
-using DBModel.VO;
-using DBHis.BLL;
 
 namespace Usual.TheCtrl
 {

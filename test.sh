@@ -1,0 +1,8 @@
+#!/usr/bin/env bash
+# Installs what is missing, starts the stand-ins, builds every part and runs all tests under Mono.
+set -euo pipefail
+cd "$(dirname "$0")"
+. ./services.sh
+dotnet build tests/Tests.csproj -c Release -nologo -v q
+runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
+xvfb-run -a mono "$runner" tests/bin/Release/net48/Tests.dll -noshadow "$@"
