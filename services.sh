@@ -9,18 +9,21 @@ if [ -n "$missing" ]; then
     DEBIAN_FRONTEND=noninteractive apt-get install -y -q $missing
 fi
 
-# The database: a fresh "his" database on each start, search_path oracle first so Oracle SQL runs.
+# The database: a fresh "his" database (or DB_NAME) on each start, search_path oracle first so Oracle SQL runs.
 DB_NAME=${DB_NAME:-his}
 [ -d /etc/postgresql/15/main ] || pg_createcluster 15 main
-pg_ctlcluster 15 main start 2>/dev/null || pg_ctlcluster 15 main status >/dev/null
+pg_ctlcluster 15 main start >/dev/null 2>&1 || pg_ctlcluster 15 main status >/dev/null
 psql_su() { runuser -u postgres -- psql -q -v ON_ERROR_STOP=1 "$@"; }
 psql_su -c "do \$\$ begin if not exists (select from pg_roles where rolname='his') then create role his login password 'his'; end if; end \$\$"
-runuser -u postgres -- dropdb --if-exists "$DB_NAME"
-runuser -u postgres -- createdb -O his "$DB_NAME"
-psql_su -d "$DB_NAME" -c "create extension orafce" -c "alter database $DB_NAME set search_path = oracle, public, pg_catalog"
-for f in db/*.sql; do
-    [ -e "$f" ] && PGOPTIONS="-c search_path=public,oracle,pg_catalog" PGPASSWORD=his psql -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U his -d "$DB_NAME" -f "$f" >/dev/null
-done
+# KEEP_DB=1 keeps a database that is there already, with its rows (the example's).
+if [ -z "${KEEP_DB:-}" ] || ! runuser -u postgres -- psql -lqt | cut -d'|' -f1 | grep -qw "$DB_NAME"; then
+    runuser -u postgres -- dropdb --if-exists "$DB_NAME"
+    runuser -u postgres -- createdb -O his "$DB_NAME"
+    psql_su -d "$DB_NAME" -c "create extension orafce" -c "alter database $DB_NAME set search_path = oracle, public, pg_catalog"
+    for f in db/*.sql; do
+        [ -e "$f" ] && PGOPTIONS="-c search_path=public,oracle,pg_catalog" PGPASSWORD=his psql -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U his -d "$DB_NAME" -f "$f" >/dev/null
+    done
+fi
 
 # The FTP server of FileTrans (port 21, fixed by the code) and the HIS web server, on this machine only.
 listening() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }

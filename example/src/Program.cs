@@ -1,0 +1,46 @@
+using System;
+using System.Windows.Forms;
+using DataControl;
+
+namespace Example
+{
+    /// <summary>
+    /// 示例：以 HIS 调用各部分的方式调用它们，并打印结果
+    /// </summary>
+    internal static class Program
+    {
+        private const string Usage = "usage: programlist [LOGIN_NAME] | insure UNIT_ID VISIT_NO readcard|register|cancel|upload|deletefee|discharge [EFFECT] | patient CASE_NO [USER_ID MODULE_ID] | resource IMAGE_NAME WARD_CODE";
+
+        [STAThread]
+        private static int Main(string[] args)
+        {
+            switch (args.Length > 0 ? args[0] : "")
+            {
+                case "programlist":
+                    return ProgramList(args.Length > 1 ? args[1] : "");
+                default:
+                    Console.WriteLine(Usage);
+                    return 2;
+            }
+        }
+
+        /// <summary>
+        /// 登录后的程序列表：选中一个程序时打印 ProgramClass 和 SubProgramClass，然后关闭
+        /// </summary>
+        private static int ProgramList(string loginName)
+        {
+            HisLoginInfo.HisLoginInfo.LOGIN_NAME = loginName;
+            Form window = new Form { Text = "程序列表", ClientSize = new System.Drawing.Size(900, 620) };
+            ProgramListForm list = new ProgramListForm { Dock = DockStyle.Fill };
+            list.ChooseProgram += (sender, e) =>
+            {
+                Console.WriteLine(HisLoginInfo.HisLoginInfo.ProgramClass + " " + HisLoginInfo.HisLoginInfo.SubProgramClass);
+                window.Close();
+            };
+            window.Controls.Add(list);
+            list.Init();
+            Application.Run(window);
+            return 0;
+        }
+    }
+}
