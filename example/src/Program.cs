@@ -1,6 +1,9 @@
 using System;
+using System.Configuration;
+using System.Drawing;
 using System.Windows.Forms;
 using DataControl;
+using Resource;
 
 namespace Example
 {
@@ -14,10 +17,14 @@ namespace Example
         [STAThread]
         private static int Main(string[] args)
         {
+            HisDataManage.DataManage.strWebServerIp = ConfigurationManager.AppSettings["WebServerIp"];
             switch (args.Length > 0 ? args[0] : "")
             {
                 case "programlist":
                     return ProgramList(args.Length > 1 ? args[1] : "");
+                case "resource":
+                    if (args.Length != 3) goto default;
+                    return ResourceInfo(args[1], args[2]);
                 default:
                     Console.WriteLine(Usage);
                     return 2;
@@ -40,6 +47,22 @@ namespace Example
             window.Controls.Add(list);
             list.Init();
             Application.Run(window);
+            return 0;
+        }
+    
+        /// <summary>
+        /// 医院打印名称、从 Web 服务器取的图片大小、病区的在院病人
+        /// </summary>
+        private static int ResourceInfo(string imageName, string wardCode)
+        {
+            Console.WriteLine("医院: " + HisDataBuffer.HOSPITAL_PRINT_NAME);
+            Image image = ComResource.GetImage(imageName);
+            Console.WriteLine("图片 " + imageName + ": " + (image == null ? "没有" : image.Width + "x" + image.Height));
+            HisDataBuffer.GetInPatListByWardCode(wardCode);
+            foreach (HisDataStructs.V_IN_PAT_LIST pat in HisDataBuffer.patList)
+            {
+                Console.WriteLine("在院 " + pat.VISIT_ID + " " + pat.PAT_NAME);
+            }
             return 0;
         }
     }
