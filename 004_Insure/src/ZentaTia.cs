@@ -751,8 +751,7 @@ namespace Insure
 
             StringBuilder hospCode = new StringBuilder(10);
             hospCode.Append(_VISIT_NO);
-            int i = IHisOutReg(0, sGetsureUnitNo, hospCode, sOutDate, sDoctor, 1, sDiag, sHospNo, sOptNo);
-            i = 0;
+            int i = IHisOutReg(0, sGetsureUnitNo, hospCode, sOutDate, sDoctor, CHZD, sDiag, sHospNo, sOptNo);
             if (i != 0) return "IHisCheckIn 医保的出院 失败";
             // The HIS discharge record has the form visit number followed by ";1".
             string result_code = DataManage.SetStringA("HIS", "InsureDischargeRegister", _VISIT_NO + ";1", "");
