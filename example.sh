@@ -5,4 +5,10 @@ set -euo pipefail
 cd "$(dirname "$0")"
 DB_NAME=his_example KEEP_DB=1 . ./services.sh
 dotnet build example/Example.csproj -c Release -nologo -v q >&2
-xvfb-run -a mono example/bin/Release/net48/Example.exe "$@"
+dotnet build 004_Insure/Insure.csproj -c Release -nologo -v q >&2
+# The insurance plug-in is served as the HIS serves plug-ins; the insurer stand-in is found on the library path.
+mkdir -p "$WEB_ROOT/qhdinf" /tmp/his-example
+cp 004_Insure/bin/Release/net48/Insure.dll "$WEB_ROOT/qhdinf/"
+here=$PWD
+cd /tmp/his-example
+LD_LIBRARY_PATH="$here/004_Insure/bin/Release/net48" xvfb-run -a mono "$here/example/bin/Release/net48/Example.exe" "$@"

@@ -22,6 +22,9 @@ namespace Example
             {
                 case "programlist":
                     return ProgramList(args.Length > 1 ? args[1] : "");
+                case "insure":
+                    if (args.Length < 4 || args.Length > 5) goto default;
+                    return Insure(args[1], args[2], args[3], args.Length > 4 ? args[4] : "");
                 case "resource":
                     if (args.Length != 3) goto default;
                     return ResourceInfo(args[1], args[2]);
@@ -64,6 +67,49 @@ namespace Example
                 Console.WriteLine("在院 " + pat.VISIT_ID + " " + pat.PAT_NAME);
             }
             return 0;
+        }
+    
+        /// <summary>
+        /// HIS 医保模块：从 Web 服务器取医保插件，按险种初始化、登录，对住院号执行一个操作并打印返回
+        /// </summary>
+        private static int Insure(string unitId, string visitNo, string operation, string effect)
+        {
+            Environment.SetEnvironmentVariable("LHHIS_CARD_FILE", ConfigurationManager.AppSettings["InsureCardFile"]);
+            Environment.SetEnvironmentVariable("LHHIS_LEDGER_FILE", ConfigurationManager.AppSettings["InsureLedgerFile"]);
+            InsureLib.InsureBase insure = (InsureLib.InsureBase)ComResource.GetAssembly("Insure.dll").CreateInstance("Insure.ZentaTia");
+            Console.WriteLine("InitObject: " + insure.InitObject(unitId));
+            insure.InsureInit(new InsureLib.InsureLogin
+            {
+                HOSPITAL_INSURE_NO = ConfigurationManager.AppSettings["HospitalInsureNo"],
+                AGENCIES_NO = ConfigurationManager.AppSettings["AgenciesNo"],
+                STAFF_INSURE_NO = ConfigurationManager.AppSettings["StaffInsureNo"],
+                STAFF_INSURE_PWD = ConfigurationManager.AppSettings["StaffInsurePwd"]
+            });
+            switch (operation)
+            {
+                case "readcard":
+                    InsureLib.PATIENT_INSURE_INFO card = insure.InsureReadCard(unitId);
+                    Console.WriteLine(card.INSURANCE_NO + " " + card.INSURANCE_UNIT_CODE + " " + card.INSURANCE_INTERFACE_ID);
+                    return 0;
+                case "register":
+                    Console.WriteLine(insure.InsureAdmissionRegister(visitNo));
+                    return 0;
+                case "cancel":
+                    Console.WriteLine(insure.InsureAdmissionRegisterCancel(visitNo));
+                    return 0;
+                case "upload":
+                    Console.WriteLine(insure.InsureUploadAllFee(visitNo));
+                    return 0;
+                case "deletefee":
+                    Console.WriteLine(insure.InsureDeleteFee(visitNo, effect));
+                    return 0;
+                case "discharge":
+                    Console.WriteLine(insure.InsureDischargeRegister(visitNo, effect));
+                    return 0;
+                default:
+                    Console.WriteLine(Usage);
+                    return 2;
+            }
         }
     }
 }
