@@ -8,6 +8,8 @@ if [ -n "$missing" ]; then
     apt-get update -q
     DEBIAN_FRONTEND=noninteractive apt-get install -y -q $missing
 fi
+# The GBK locale: the pinyin codes of Usual read the ANSI code page, 936 on the Chinese Windows.
+locale -a | grep -qi '^zh_CN.gbk$' || localedef -i zh_CN -f GBK zh_CN.GBK
 
 # The database: a fresh "his" database on each start, search_path oracle first so Oracle SQL runs.
 DB_NAME=${DB_NAME:-his}

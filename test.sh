@@ -6,4 +6,4 @@ cd "$(dirname "$0")"
 dotnet build tests/Tests.csproj -c Release -nologo -v q
 sed -i "s/Database=his;/Database=$DB_NAME;/" tests/bin/Release/net48/Tests.dll.config
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
-xvfb-run -a mono "$runner" tests/bin/Release/net48/Tests.dll -noshadow "$@"
+LC_ALL=zh_CN.GBK xvfb-run -a mono "$runner" tests/bin/Release/net48/Tests.dll -noshadow "$@"

@@ -492,10 +492,7 @@ namespace Usual
 				{
 					if(ba_cod != "")
 					{
-						// Goes from the patient code to the doctor's name through MZ_DoctorInfo,
-						// and then looks up a group with that name as if it were an employee id.
-						// The lookup is done by name here, not by id.
-						ds = BLL_doc.GetList("DO_TEAM_ID='" + SafeSql(S_popedom.GetDoctorGroupId(S_popedom.MZ_DoctorInfo(ba_cod))) + "'");
+						ds = BLL_doc.GetList("DO_TEAM_ID='" + SafeSql(S_popedom.GetDoctorGroupId(S_popedom.MZ_DoctorInfo_ID(ba_cod))) + "'");
 					}
 				}
 

@@ -17,11 +17,18 @@ namespace TheFTP
         public string RemotePath = ".";
         public int RemotePort = 21;
 
-        private FtpWebRequest Request(string path, string method)
+        /// <summary>
+        /// "./emr/a.txt" as "/emr/a.txt"
+        /// </summary>
+        private static string Absolute(string path)
         {
             path = path.Replace('\\', '/');
-            if (path.StartsWith(".")) path = path.Substring(1);
-            FtpWebRequest request = (FtpWebRequest)WebRequest.Create("ftp://" + RemoteHost + ":" + RemotePort + "/" + path.TrimStart('/'));
+            return "/" + (path.StartsWith(".") ? path.Substring(1) : path).TrimStart('/');
+        }
+
+        private FtpWebRequest Request(string path, string method)
+        {
+            FtpWebRequest request = (FtpWebRequest)WebRequest.Create("ftp://" + RemoteHost + ":" + RemotePort + Absolute(path));
             request.Method = method;
             request.Credentials = new NetworkCredential(RemoteUser, RemotePass);
             request.UseBinary = true;
@@ -106,11 +113,12 @@ namespace TheFTP
         }
 
         /// <summary>
-        /// Uploads the local file into RemotePath under its own name
+        /// Uploads the local file into RemotePath under its own name (after the last '/' or '\\')
         /// </summary>
         public void UploadFile(string localFile)
         {
-            FtpWebRequest request = Request(RemotePath.TrimEnd('/') + "/" + Path.GetFileName(localFile), WebRequestMethods.Ftp.UploadFile);
+            string name = localFile.Substring(localFile.Replace('\\', '/').LastIndexOf('/') + 1);
+            FtpWebRequest request = Request(RemotePath.TrimEnd('/') + "/" + name, WebRequestMethods.Ftp.UploadFile);
             using (Stream stream = request.GetRequestStream())
             using (FileStream file = File.OpenRead(localFile))
             {
@@ -137,7 +145,7 @@ namespace TheFTP
         public void RenameRemoteFile(string srcFile, string dstFile)
         {
             FtpWebRequest request = Request(srcFile, WebRequestMethods.Ftp.Rename);
-            request.RenameTo = dstFile;
+            request.RenameTo = Absolute(dstFile);
             using (request.GetResponse()) { }
         }
     }
