@@ -11,4 +11,5 @@ mkdir -p "$WEB_ROOT/qhdinf" /tmp/his-example
 cp 004_Insure/bin/Release/net48/Insure.dll "$WEB_ROOT/qhdinf/"
 here=$PWD
 cd /tmp/his-example
+rm -f 'C:\HISC\DLL\Insure.dll'
 LD_LIBRARY_PATH="$here/004_Insure/bin/Release/net48" xvfb-run -a mono "$here/example/bin/Release/net48/Example.exe" "$@"
