@@ -947,7 +947,6 @@ namespace Usual
                 lg.DE_C_AMEND_EM_ID = em_id;
                 lg.DE_C_AMEND_TIME = DateTime.Parse(DbHelperOra.GetServerTime());
                 lg.DE_C_DE_ID = de.PA_RYKB;
-                lg.DE_C_DE_ID = de.PA_DIAGNOSE_DR;
                 lg.DE_C_ID = GetMaxId("DE_C_ID", "DE_CHANGE_LOG", "D10");
                 // The log identifies the admission by record number plus inpatient number, in the
                 // same "_" form used by MR_FILE_INDEX and CASEHISTORY_QUESTION.
