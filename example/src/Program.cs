@@ -25,6 +25,9 @@ namespace Example
                 case "insure":
                     if (args.Length < 4 || args.Length > 5) goto default;
                     return Insure(args[1], args[2], args[3], args.Length > 4 ? args[4] : "");
+                case "patient":
+                    if (args.Length != 2 && args.Length != 4) goto default;
+                    return Patient(args[1], args.Length == 4 ? args[2] : null, args.Length == 4 ? args[3] : null);
                 case "resource":
                     if (args.Length != 3) goto default;
                     return ResourceInfo(args[1], args[2]);
@@ -110,6 +113,33 @@ namespace Example
                     Console.WriteLine(Usage);
                     return 2;
             }
+        }
+    
+        /// <summary>
+        /// 病案室的病历操作类
+        /// </summary>
+        private class Archive : Usual.Public_AM
+        {
+        }
+
+        /// <summary>
+        /// 病人的姓名、科室、床位、病案状态和病历文件；给出用户和模块时，该用户能否看该模块
+        /// </summary>
+        private static int Patient(string caseNo, string userId, string moduleId)
+        {
+            Console.WriteLine("姓名: " + Usual.Public_BR.GetPatientName(caseNo));
+            Console.WriteLine("科室: " + Usual.Public_BR.GetDeName(Usual.Public_BR.GetDe_Id(caseNo)));
+            Console.WriteLine("床位: " + Usual.Public_BR.Sickbed_cod(caseNo));
+            Console.WriteLine("病案状态: " + Usual.Public_AM.GetCaseHistoryState(caseNo));
+            foreach (System.Data.DataRow file in new Archive().GetFileInfo(caseNo + "_" + Usual.Public_BR.GetBeInHospital(caseNo)).Rows)
+            {
+                Console.WriteLine("病历文件: " + file[0] + " " + file[1]);
+            }
+            if (userId != null)
+            {
+                Console.WriteLine("可看模块 " + moduleId + ": " + new Usual.SystemPopedomManage().ValidateUserSeeMo(moduleId, userId));
+            }
+            return 0;
         }
     }
 }
