@@ -7,7 +7,7 @@ dotnet build tests/Tests.csproj -c Release -nologo -v q
 sed -i "s/Database=his;/Database=$DB_NAME;/" tests/bin/Release/net48/Tests.dll.config
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 set +e
-LC_ALL=zh_CN.GBK xvfb-run -a mono "$runner" tests/bin/Release/net48/Tests.dll -noshadow "$@" | tee /tmp/xunit-$DB_NAME.log
+LC_ALL=zh_CN.GBK xvfb-run -a mono "$runner" tests/bin/Release/net48/Tests.dll -noshadow -parallel none "$@" | tee /tmp/xunit-$DB_NAME.log
 rc=${PIPESTATUS[0]}
 awk '/Tests  Total:/ { gsub(",", ""); print "Tests: " $3 - $5 - $7 - $9 " passed, " $5 + $7 " failed, " $9 " skipped" }' /tmp/xunit-$DB_NAME.log
 exit $rc
