@@ -17,14 +17,17 @@ DB_NAME=${DB_NAME:-his}
 pg_ctlcluster 15 main start >/dev/null 2>&1 || pg_ctlcluster 15 main status >/dev/null
 psql_su() { runuser -u postgres -- psql -q -v ON_ERROR_STOP=1 "$@"; }
 psql_su -c "do \$\$ begin if not exists (select from pg_roles where rolname='his') then create role his login password 'his'; end if; end \$\$"
-# KEEP_DB=1 keeps a database that is there already, with its rows (the example's).
-if [ -z "${KEEP_DB:-}" ] || ! runuser -u postgres -- psql -lqt | cut -d'|' -f1 | grep -qw "$DB_NAME"; then
+# KEEP_DB=1 keeps a database made from the same db/ files, with its rows (the example's).
+schema=$(cat db/*.sql | md5sum | cut -c1-32)
+made=$(psql_su -Atc "select shobj_description(oid, 'pg_database') from pg_database where datname = '$DB_NAME'")
+if [ -z "${KEEP_DB:-}" ] || [ "$made" != "$schema" ]; then
     runuser -u postgres -- dropdb --if-exists "$DB_NAME"
     runuser -u postgres -- createdb -O his "$DB_NAME"
     psql_su -d "$DB_NAME" -c "create extension orafce" -c "alter database $DB_NAME set search_path = oracle, public, pg_catalog"
     for f in db/*.sql; do
         [ -e "$f" ] && PGOPTIONS="-c search_path=public,oracle,pg_catalog" PGPASSWORD=his psql -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U his -d "$DB_NAME" -f "$f" >/dev/null
     done
+    psql_su -c "comment on database $DB_NAME is '$schema'"
 fi
 
 # The FTP server of FileTrans (port 21, fixed by the code) and the HIS web server, on this machine only.
