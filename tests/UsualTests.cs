@@ -14,7 +14,6 @@ public class UsualRows
     {
         string marks = "";
         for (int i = 0; i < values.Length; i++) marks += (i > 0 ? "," : "") + ":p" + i;
-        DbHelperOra.connectionString = PubConstant.GetConfig("DBEMR");
         DbHelperOra.ExecuteSql("insert into " + table + " values (" + marks + ")", values);
     }
 

@@ -8,13 +8,12 @@ namespace DBEmr.DAL
 {
     /// <summary>
     /// The SQL of the DAL classes: a table's model has one property per column it reads or writes.
-    /// Every call runs on the DBEMR database; values go in as parameters.
+    /// Every call runs on DbHelperOra's database (setting DBEMR); values go in as parameters.
     /// </summary>
     internal static class DbTable
     {
         public static DataSet GetList(string table, string strWhere)
         {
-            DbHelperOra.connectionString = PubConstant.GetConfig("DBEMR");
             return DbHelperOra.Query("select * from " + table + (strWhere.Trim() != "" ? " where " + strWhere : ""));
         }
 
@@ -23,7 +22,6 @@ namespace DBEmr.DAL
         /// </summary>
         public static T GetModel<T>(string table, string key, string value) where T : class, new()
         {
-            DbHelperOra.connectionString = PubConstant.GetConfig("DBEMR");
             DataSet ds = DbHelperOra.Query("select * from " + table + " where " + key + "=:p0", value);
             if (ds.Tables[0].Rows.Count == 0) return null;
             T model = new T();
@@ -45,7 +43,6 @@ namespace DBEmr.DAL
                 marks.Add(":p" + values.Count);
                 values.Add(p.GetValue(model));
             }
-            DbHelperOra.connectionString = PubConstant.GetConfig("DBEMR");
             DbHelperOra.ExecuteSql("insert into " + table + "(" + string.Join(",", names) + ") values (" + string.Join(",", marks) + ")", values.ToArray());
         }
 
@@ -62,13 +59,11 @@ namespace DBEmr.DAL
                 sets.Add(p.Name + "=:p" + values.Count);
                 values.Add(p.GetValue(model));
             }
-            DbHelperOra.connectionString = PubConstant.GetConfig("DBEMR");
             return DbHelperOra.ExecuteSql("update " + table + " set " + string.Join(",", sets) + " where " + key + "=:p0", values.ToArray()) > 0;
         }
 
         public static void Delete(string table, string key, string value)
         {
-            DbHelperOra.connectionString = PubConstant.GetConfig("DBEMR");
             DbHelperOra.ExecuteSql("delete from " + table + " where " + key + "=:p0", value);
         }
     }
