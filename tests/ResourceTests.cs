@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using DBUtility;
 using HisDataManage;
 using Resource;
 using Xunit;
@@ -43,6 +44,11 @@ public class ResourceTests
             Assert.Equal(3, ComResource.GetPatientImage("r5p").Width);
             Array.ForEach(served, f => File.Delete(Web + f));
         }
+        new Bitmap(5, 4).Save(Web + served[0], ImageFormat.Png);
+        if (Directory.Exists(Tmp + "HISC\\TABLES\\")) Directory.Delete(Tmp + "HISC\\TABLES\\", true);
+        ComResource.bIsTest = true;
+        try { Assert.Equal(5, ComResource.GetImage("r5.png").Width); }
+        finally { ComResource.bIsTest = false; File.Delete(Web + served[0]); }
         Assert.Null(ComResource.GetImage("r5none.png"));
         Assert.Null(ComResource.GetPatientImage("r5none"));
         Put(Tmp + "HISC\\images\\PatientImage\\r5q.png");
@@ -100,12 +106,12 @@ public class ResourceTests
     [Fact]
     public void HisDataBufferKeepsTheHospitalNameAndFindsInPatients()
     {
-        DataManage.Execute("insert into COM_SETTING values ('HOSPITAL_PRINT_NAME', :p0)", "R5 Hospital");
+        DbHelperOra.ExecuteSql("insert into COM_SETTING values ('HOSPITAL_PRINT_NAME', :p0)", "R5 Hospital");
         HisDataBuffer.HOSPITAL_PRINT_NAME = null;
         Assert.Equal("R5 Hospital", HisDataBuffer.HOSPITAL_PRINT_NAME);
-        DataManage.Execute("update COM_SETTING set SETTING_VALUE = 'changed' where SETTING_NAME = 'HOSPITAL_PRINT_NAME'");
+        DbHelperOra.ExecuteSql("update COM_SETTING set SETTING_VALUE = 'changed' where SETTING_NAME = 'HOSPITAL_PRINT_NAME'");
         Assert.Equal("R5 Hospital", HisDataBuffer.HOSPITAL_PRINT_NAME);
-        DataManage.Execute("insert into PAT_INFO values ('R5P1', 'Zhang'), ('R5P2', 'Li'), ('R5P3', 'Wang');" +
+        DbHelperOra.ExecuteSql("insert into PAT_INFO values ('R5P1', 'Zhang'), ('R5P2', 'Li'), ('R5P3', 'Wang');" +
             "insert into PAT_VISIT (VISIT_ID, PAT_ID, WARD_CODE, DISCHARGE_DATE) values" +
             " (501, 'R5P1', 'R5W', null), (502, 'R5P2', 'R5W', null), (503, 'R5P3', 'R5W', current_timestamp), (504, 'R5P3', 'R5X', null)");
         HisDataBuffer.GetInPatListByWardCode("R5W");

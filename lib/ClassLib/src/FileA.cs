@@ -26,7 +26,8 @@ namespace ClassLib
         /// </summary>
         public static void DeleteFolder(string strPath)
         {
-            Directory.Delete(strPath, true);
+            if (Directory.Exists(strPath))
+                Directory.Delete(strPath, true);
         }
     }
 }
