@@ -119,8 +119,8 @@ namespace TheFTP
         {
             string name = localFile.Substring(localFile.Replace('\\', '/').LastIndexOf('/') + 1);
             FtpWebRequest request = Request(RemotePath.TrimEnd('/') + "/" + name, WebRequestMethods.Ftp.UploadFile);
-            using (Stream stream = request.GetRequestStream())
             using (FileStream file = File.OpenRead(localFile))
+            using (Stream stream = request.GetRequestStream())
             {
                 file.CopyTo(stream);
             }
