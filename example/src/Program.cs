@@ -88,30 +88,38 @@ namespace Example
                 STAFF_INSURE_NO = ConfigurationManager.AppSettings["StaffInsureNo"],
                 STAFF_INSURE_PWD = ConfigurationManager.AppSettings["StaffInsurePwd"]
             });
-            switch (operation)
+            Console.WriteLine("InsureInit: " + insure.InsureInit(""));
+            try
             {
-                case "readcard":
-                    InsureLib.PATIENT_INSURE_INFO card = insure.InsureReadCard(unitId);
-                    Console.WriteLine(card.INSURANCE_NO + " " + card.INSURANCE_UNIT_CODE + " " + card.INSURANCE_INTERFACE_ID);
-                    return 0;
-                case "register":
-                    Console.WriteLine(insure.InsureAdmissionRegister(visitNo));
-                    return 0;
-                case "cancel":
-                    Console.WriteLine(insure.InsureAdmissionRegisterCancel(visitNo));
-                    return 0;
-                case "upload":
-                    Console.WriteLine(insure.InsureUploadAllFee(visitNo));
-                    return 0;
-                case "deletefee":
-                    Console.WriteLine(insure.InsureDeleteFee(visitNo, effect));
-                    return 0;
-                case "discharge":
-                    Console.WriteLine(insure.InsureDischargeRegister(visitNo, effect));
-                    return 0;
-                default:
-                    Console.WriteLine(Usage);
-                    return 2;
+                switch (operation)
+                {
+                    case "readcard":
+                        InsureLib.PATIENT_INSURE_INFO card = insure.InsureReadCard(unitId);
+                        Console.WriteLine(card.INSURANCE_NO + " " + card.INSURANCE_UNIT_CODE + " " + card.INSURANCE_INTERFACE_ID);
+                        return 0;
+                    case "register":
+                        Console.WriteLine(insure.InsureAdmissionRegister(visitNo));
+                        return 0;
+                    case "cancel":
+                        Console.WriteLine(insure.InsureAdmissionRegisterCancel(visitNo));
+                        return 0;
+                    case "upload":
+                        Console.WriteLine(insure.InsureUploadAllFee(visitNo));
+                        return 0;
+                    case "deletefee":
+                        Console.WriteLine(insure.InsureDeleteFee(visitNo, effect));
+                        return 0;
+                    case "discharge":
+                        Console.WriteLine(insure.InsureDischargeRegister(visitNo, effect));
+                        return 0;
+                    default:
+                        Console.WriteLine(Usage);
+                        return 2;
+                }
+            }
+            finally
+            {
+                Console.WriteLine("InsureShutDown: " + insure.InsureShutDown(""));
             }
         }
     
