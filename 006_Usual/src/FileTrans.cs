@@ -100,13 +100,12 @@ namespace Usual
 
         public static bool ExistFile(string remoteFile)
         {
-            // Lists the parent directory and matches by substring. Entries containing '/' are
-            // ignored. "a.txt" also matches "aa.txt", so this can report true for a different
-            // file.
+            // Lists the parent directory and matches the whole name. Entries containing '/' are
+            // ignored.
             string[] results = GetFilesList(remoteFile.Substring(0, remoteFile.LastIndexOf("/")));
             for (int i = 0; i < results.Length; i++)
             {
-                if (results[i].IndexOf('/') < 0 && results[i].IndexOf(remoteFile.Substring(remoteFile.LastIndexOf('/') + 1)) >= 0)
+                if (results[i].IndexOf('/') < 0 && results[i] == remoteFile.Substring(remoteFile.LastIndexOf('/') + 1))
                     return true;
             }
             return false;
