@@ -42,8 +42,8 @@ namespace Usual.TheCtrl
 
         /// <summary>
         /// Each entry is {column name, header, HorizontalAlignment, readOnly, width int, row height
-        /// int, Color}, and wrong types throw InvalidCastException. Width, height and colour are
-        /// set on the whole table style, so the last column processed wins.
+        /// int, Color}, and wrong types throw InvalidCastException. The width is set on the column;
+        /// height and colour are set on the whole table style, so the last column processed wins.
         /// </summary>
         public static void SetDataGridColumnStyle(ref DataGridTableStyle dataGridTableStyle, object[] dgcStyles)
         {
@@ -53,8 +53,8 @@ namespace Usual.TheCtrl
             dataGridTextBoxColumn.HeaderText = (string)dgcStyles[1];
             dataGridTextBoxColumn.Alignment = (HorizontalAlignment)dgcStyles[2];
             dataGridTextBoxColumn.ReadOnly = (bool)dgcStyles[3];
+            dataGridTextBoxColumn.Width = (int)dgcStyles[4];
 
-            dataGridTableStyle.PreferredColumnWidth = (int)dgcStyles[4];
             dataGridTableStyle.PreferredRowHeight = (int)dgcStyles[5];
             dataGridTableStyle.AlternatingBackColor = (Color)dgcStyles[6];
             dataGridTableStyle.RowHeadersVisible = false;
