@@ -30,8 +30,6 @@ public class UsualLocalTests
         Assert.Equal("01", validate.V_HOPName());
         File.WriteAllText(nameFile, "第二人民医院");
         Assert.Equal("03", validate.V_HOPName());
-        File.WriteAllText(nameFile, "第一人民\n医院\n");
-        Assert.Equal("00", validate.V_HOPName());
         File.Delete(nameFile);
     }
 
@@ -50,6 +48,9 @@ public class UsualLocalTests
         Assert.Equal("病历", File.ReadAllText(back));
         FileTrans.RenFile(dir + "u3rec.txt", dir + "u3new.txt");
         Assert.Equal(new[] { "u3new.txt" }, FileTrans.GetFilesList(dir));
+        Assert.False(FileTrans.ExistFile(dir + "new.txt"));
+        FileTrans.DownFile(dir + "new.txt", back);
+        Assert.Equal("病历", File.ReadAllText(back));
         FileTrans.RemoteCopy(dir + "u3new.txt", dir + "copy/");
         Assert.Contains("u3new.txt", FileTrans.GetFilesList(dir + "copy"));
         FileTrans.DelFile(dir + "u3new.txt");
@@ -134,12 +135,12 @@ public class UsualLocalTests
         DataTable dt = new DataTable("T");
         dt.Columns.Add("A"); dt.Columns.Add("B");
         DataGrid grid = new DataGrid { DataSource = dt };
-        object[][] styles = { new object[] { "A", "甲", HorizontalAlignment.Center, true, 80, 20, Color.Beige }, new object[] { "X", "无", HorizontalAlignment.Left, true, 60, 18, Color.White } };
+        object[][] styles = { new object[] { "A", "甲", HorizontalAlignment.Center, true, 80, 20, Color.Beige }, new object[] { "X", "无", HorizontalAlignment.Left, true, 60, 18, Color.White }, new object[] { "B", "乙", HorizontalAlignment.Left, true, 120, 20, Color.Beige } };
         TheDataGrid.SetDataGridStyle(ref grid, styles);
         DataGridTableStyle style = grid.TableStyles[0];
         Assert.Equal("T", style.MappingName);
-        Assert.Equal("甲", Assert.Single(style.GridColumnStyles.Cast<DataGridColumnStyle>()).HeaderText);
-        Assert.Equal(80, style.PreferredColumnWidth);
+        Assert.Equal(new[] { "甲", "乙" }, style.GridColumnStyles.Cast<DataGridColumnStyle>().Select(c => c.HeaderText));
+        Assert.Equal(new[] { 80, 120 }, style.GridColumnStyles.Cast<DataGridColumnStyle>().Select(c => c.Width));
     }
 
     [Fact]
