@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using DBUtility;
 using Usual;
@@ -55,8 +56,7 @@ public class WorkstationTests : IClassFixture<WorkstationRows>
     public void FilesAndTemplates()
     {
         DataTable files = new AM().GetFileInfo("W4000001_ZY400001");
-        Assert.Equal(new object[] { "入院记录", rows.Diagnosed.ToString() }, files.Rows[0].ItemArray);
-        Assert.Equal(2, files.Rows.Count);
+        Assert.Equal(new[] { "入院记录|" + rows.Diagnosed, "病程记录|" + rows.Diagnosed }.OrderBy(r => r), files.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).OrderBy(r => r));
         Assert.True(dw.AdmenFileSateInfo("1", "w4f1.xml"));
         Assert.Equal("1", dw.GetFileStateInfo("w4f1.xml"));
         Assert.True(Public_AM.AdmenFileSateInfo("2", "w4f2.xml"));
@@ -98,8 +98,8 @@ public class WorkstationTests : IClassFixture<WorkstationRows>
         Assert.Equal(new object[] { "修改", "W4内科", "W4000001", "ZY400001", "病人1", "男", "1", ry, "1岁1月5天", "", "W4-12床", "钱医生", "孙主任", "3",
             rows.Diagnosed.ToString(), "肺炎" }, One(own).ItemArray);
         DataTable all = dw.GetPatientInfo("本人", "X", "", "w4d1", "");
-        Assert.Equal(new object[] { "W4000001", "W4000003" }, new[] { all.Rows[0]["病案号"], all.Rows[1]["病案号"] });
-        Assert.Equal("", all.Rows[1]["文书状态"]);
+        Assert.Equal(new[] { "W4000001|修改", "W4000003|" }, all.Rows.Cast<DataRow>().Select(r => r["病案号"] + "|" + r["文书状态"]).OrderBy(r => r));
+        Assert.Equal("W4000001", One(dw.GetPatientInfo("本组", "", "X", "w4d1", ""))["病案号"]);
         Assert.Single(dw.GetPatientInfo("本科", "", "X", "w4d1", "").Rows);
         DataRow one = One(dw.GetPatientInfo("W4000002"));
         Assert.Equal("归档", one["文书状态"]);
@@ -138,6 +138,8 @@ public class WorkstationTests : IClassFixture<WorkstationRows>
         string birth = rows.Now.Date.AddDays(-400).ToString(), ry = rows.Now.AddDays(-3).AddHours(-1).ToString();
         Assert.Equal("1岁1月5天", dw.GetaAge(birth));
         Assert.Equal("1岁1月5天", Public_AM.GetaAge(birth));
+        Assert.Equal("1岁1月5天", dw.GetaAge(rows.Now.Date.AddDays(-400).AddHours(8).ToString()));
+        Assert.Equal("1岁1月5天", Public_AM.GetaAge(rows.Now.Date.AddDays(-400).AddHours(8).ToString()));
         Assert.Equal("3", dw.GetBeInHospitalDay(ry));
         Assert.Equal("3", Public_AM.GetBeInHospitalDay(ry));
     }

@@ -834,7 +834,7 @@ namespace Usual
             {
                 // An unparsable birth date throws. Because the exception is rethrown, the "未知"
                 // default is never returned for bad input.
-                DateTime d = DateTime.Parse(br_time);
+                DateTime d = DateTime.Parse(br_time).Date;
 
                 // The age is measured from birth date to today's date, with the time of day
                 // ignored.

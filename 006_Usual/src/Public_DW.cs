@@ -1160,9 +1160,7 @@ namespace Usual
             string age = "未知";
             try
             {
-                DateTime _time = DateTime.Parse(br_time);
-                // The server date is truncated to midnight but the birth value keeps its time of
-                // day. Birth times after midnight therefore lose one day from the count.
+                DateTime _time = DateTime.Parse(br_time).Date;
                 TimeSpan temp_1 = DateTime.Parse(DbHelperOra.GetServerTime()).Date - _time;
                 int numday = temp_1.Days;
                 // Years are 365 days and months are 30 days, not calendar units. For example, 400
