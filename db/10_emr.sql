@@ -127,6 +127,7 @@ CREATE TABLE NATIONALITY (
     N_NAME varchar(50)
 );
 CREATE TABLE OUT_SYMPTOM (
+    OUT_SYMPTOM_NAME varchar(100),
     OUT_SYMPTOM_DE varchar(50),
     OUT_SYMPTOM_STATE varchar(2)
 );

@@ -44,8 +44,8 @@ public class UsualRows
         Insert("MODULEMANAGE(M_ID,M_NAME)", "u3m1", "病历书写"); Insert("MODULEMANAGE(M_ID,M_NAME)", "u3m2", "病案归档");
         Insert("WATCH(EMP_ID,EMP_ID1,DEP_ID,W_DATE)", "u3d1", "u3d2", "u3de1", "2008-03-07");
         Insert("METIER(M_ID,M_NAME)", "u3o", "医生"); Insert("NATIONALITY(N_ID,N_NAME)", "u3c", "中国"); Insert("NATION(ID,NAME)", "u3n", "汉族");
-        Insert("OUT_SYMPTOM(OUT_SYMPTOM_DE,OUT_SYMPTOM_STATE)", "内科", "0"); Insert("OUT_SYMPTOM(OUT_SYMPTOM_DE,OUT_SYMPTOM_STATE)", "外科", "0");
-        Insert("OUT_SYMPTOM(OUT_SYMPTOM_DE,OUT_SYMPTOM_STATE)", "内科", "1");
+        Insert("OUT_SYMPTOM(OUT_SYMPTOM_NAME,OUT_SYMPTOM_DE,OUT_SYMPTOM_STATE)", "发热", "内科", "0"); Insert("OUT_SYMPTOM(OUT_SYMPTOM_NAME,OUT_SYMPTOM_DE,OUT_SYMPTOM_STATE)", "腹痛", "外科", "0");
+        Insert("OUT_SYMPTOM(OUT_SYMPTOM_NAME,OUT_SYMPTOM_DE,OUT_SYMPTOM_STATE)", "咳嗽", "内科", "1");
     }
 }
 
@@ -148,6 +148,6 @@ public class UsualTests : IClassFixture<UsualRows>
         Public_OutDoctorWorkstation station = new Public_OutDoctorWorkstation();
         Assert.Equal(2, station.GetSymptomInfi("00", "").Tables[0].Rows.Count);
         DataTable dt = station.GetSymptomInfi("01", "内科").Tables[0];
-        Assert.Equal("内科", ((DataRow)Assert.Single(dt.Rows))["OUT_SYMPTOM_DE"]);
+        Assert.Equal("发热", ((DataRow)Assert.Single(dt.Rows))["OUT_SYMPTOM_NAME"]);
     }
 }
