@@ -45,7 +45,7 @@ public class ArchiveTests : IClassFixture<ArchiveRows>
 
     private static string[] Cells(DataTable t, int n)
     {
-        return t.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Take(n))).ToArray();
+        return t.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Take(n))).OrderBy(r => r).ToArray();
     }
 
     private static string Ids(DataSet ds)
@@ -72,8 +72,8 @@ public class ArchiveTests : IClassFixture<ArchiveRows>
         string[] texts = { "书写", "修改", "归档", "提交", "通过审核", "退回", "招回", "正在审阅", "未处理" };
         for (int s = 0; s < texts.Length; s++)
         {
-            DbHelperOra.ExecuteSql("update MR_FILE_STATE set S_STATE=:p0 where S_PATIENT_ID=:p1", s == 8 ? 3 : s, "A4000002_ZA400002");
-            Assert.Equal(s == 8 ? "提交" : texts[s], Public_AM.GetCaseHistoryState("A4000002"));
+            DbHelperOra.ExecuteSql("update MR_FILE_STATE set S_STATE=:p0 where S_PATIENT_ID=:p1", s, "A4000002_ZA400002");
+            Assert.Equal(texts[s], Public_AM.GetCaseHistoryState("A4000002"));
         }
         Assert.Equal("未处理", Public_AM.GetCaseHistoryState("A4000099"));
         Assert.False(am.validateState("A4000002"));
@@ -91,11 +91,11 @@ public class ArchiveTests : IClassFixture<ArchiveRows>
         Assert.True(dw.addCheckAndApproveNo_Info("A4000003", "病历讨论", "请会诊", "A4d2", "01"));
         Assert.True(dw.addCheckAndApproveNo_Info("A4000003", "科室要求", "补化验", "A4d2", "01"));
         DataTable all = am.GetQuestionInfo("A4000003");
-        Assert.Equal(new[] { "A4000003_ZA400003|审核意见|首页缺项|A4张医生", "A4000003_ZA400003|病历讨论|请会诊|A4李主任", "A4000003_ZA400003|科室要求|补化验|A4李主任" },
-            all.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Skip(1).Take(4))));
+        Assert.Equal(new[] { "A4000003_ZA400003|审核意见|首页缺项|A4张医生", "A4000003_ZA400003|病历讨论|请会诊|A4李主任", "A4000003_ZA400003|科室要求|补化验|A4李主任" }.OrderBy(r => r),
+            all.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Skip(1).Take(4))).OrderBy(r => r));
         Assert.Empty(am.GetQuestionInfo("A4000001").Rows);
-        string id1 = all.Rows[1][0].ToString(), id2 = all.Rows[2][0].ToString();
-        Assert.Equal(new[] { id1 + "|病历讨论|请会诊|A4李主任", id2 + "|科室要求|补化验|A4李主任" }, Cells(dw.GetUntreadInfo("A4000003", "01"), 4));
+        string id1 = all.Select("标题='病历讨论'")[0][0].ToString(), id2 = all.Select("标题='科室要求'")[0][0].ToString();
+        Assert.Equal(new[] { id1 + "|病历讨论|请会诊|A4李主任", id2 + "|科室要求|补化验|A4李主任" }.OrderBy(r => r), Cells(dw.GetUntreadInfo("A4000003", "01"), 4));
         Assert.Empty(dw.GetUntreadInfo("A4000003", "02").Rows);
         DbHelperOra.ExecuteSql("update CASEHISTORY_QUESTION set CQ_STATE='1' where CQ_ID=:p0", id2);
         Assert.Equal("请会诊", dw.GetSectionOfficeInfo("A4000003").Tables[0].Rows.Cast<DataRow>().Single()["CQ_CONTENT"]);

@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using HisDataManage;
+using DBUtility;
 using Insure;
 using InsureLib;
 using Xunit;
@@ -14,7 +14,7 @@ public class InsureTests
 
     static InsureTests()
     {
-        DataManage.Execute(
+        DbHelperOra.ExecuteSql(
             "insert into INSURANCE_UNIT values (906, 'U906', '职工医保', 'ZT');" +
             "insert into DEPT_DICT values ('I6D1', '内科'), ('I6D2', '外科');" +
             "insert into STAFF_DICT values ('I6S1', '李医生'), ('I6S2', '王医生');" +
@@ -50,7 +50,7 @@ public class InsureTests
 
     static string Entries() { return File.Exists(Ledger) ? File.ReadAllText(Ledger) : ""; }
 
-    static string Value(string sql) { return DataManage.Query(sql).Tables[0].Rows[0][0].ToString(); }
+    static string Value(string sql) { return DbHelperOra.Query(sql).Tables[0].Rows[0][0].ToString(); }
 
     [Fact]
     public void SessionOpensAndCloses()
@@ -79,17 +79,17 @@ public class InsureTests
         ZentaTia z = Host();
         Assert.Equal("没有明细", z.InsureAdmissionRegister("I6NONE"));
         Assert.Equal("没有身份证号", z.InsureAdmissionRegister("I6V2"));
-        DataManage.Execute("update PAT_INFO set ID_NO = '110101197005010022' where PAT_ID = 'I6P2'");
+        DbHelperOra.ExecuteSql("update PAT_INFO set ID_NO = '110101197005010022' where PAT_ID = 'I6P2'");
         Assert.Equal("没有床位号", z.InsureAdmissionRegister("I6V2"));
-        DataManage.Execute("update PAT_VISIT set BED_LABEL = '7' where VISIT_ID = 96002");
+        DbHelperOra.ExecuteSql("update PAT_VISIT set BED_LABEL = '7' where VISIT_ID = 96002");
         Assert.Equal("没有主治医生", z.InsureAdmissionRegister("I6V2"));
-        DataManage.Execute("update PAT_VISIT set DOCTOR_IN_CHARGE = 'I6S1' where VISIT_ID = 96002");
+        DbHelperOra.ExecuteSql("update PAT_VISIT set DOCTOR_IN_CHARGE = 'I6S1' where VISIT_ID = 96002");
         Assert.Equal("没有门诊诊断", z.InsureAdmissionRegister("I6V2"));
-        DataManage.Execute("insert into PAT_DIAGNOSIS values (96002, 1, '门诊诊断', 'A1', null, 'J1', '李医生'), (96002, 2, '入院诊断', 'B1', null, 'J2', '李医生')," +
+        DbHelperOra.ExecuteSql("insert into PAT_DIAGNOSIS values (96002, 1, '门诊诊断', 'A1', null, 'J1', '李医生'), (96002, 2, '入院诊断', 'B1', null, 'J2', '李医生')," +
             " (96002, 3, '门诊中医诊断', 'A2', null, 'J3', '李医生'), (96002, 4, '入院诊断', 'B2', '待查', 'J4', '李医生'), (96002, 5, '出院诊断', 'C1', null, 'J5', '李医生')");
         Assert.Equal("名称不符 卡名为:张三", z.InsureAdmissionRegister("I6V2"));
         Assert.Equal("", Entries());
-        DataManage.Execute("update PAT_INFO set PAT_NAME = '张三' where PAT_ID = 'I6P2'");
+        DbHelperOra.ExecuteSql("update PAT_INFO set PAT_NAME = '张三' where PAT_ID = 'I6P2'");
         Assert.Equal("OK", z.InsureAdmissionRegister("I6V2"));
         Assert.Equal("checkin\tI6V2\tI6INS1\tU906\t张三\t110101197005010022\t7\tA2\tB2待查\t李医生\n", Entries());
         Assert.Equal("906 I6INS1 1", Value("select INSURANCE_UNIT_ID || ' ' || INSURANCE_NO || ' ' || INSURE_REGISTER_FLAG from PAT_VISIT where VISIT_ID = 96002"));
@@ -108,15 +108,15 @@ public class InsureTests
         ZentaTia z = Host();
         Assert.Equal("没有明细", z.InsureUploadAllFee("I6NONE"));
         Assert.Equal("科室没有对码", z.InsureUploadAllFee("I6V3"));
-        DataManage.Execute("update INP_FEE set DEPT_CODE = 'I6D1' where SERIAL_NO = 96033");
+        DbHelperOra.ExecuteSql("update INP_FEE set DEPT_CODE = 'I6D1' where SERIAL_NO = 96033");
         Assert.Equal("人员没有对码", z.InsureUploadAllFee("I6V3"));
-        DataManage.Execute("update INP_FEE set DOCTOR_ID = 'I6S1', ITEM_ID = 'I6X9', ITEM_NAME = '针' where SERIAL_NO = 96033");
+        DbHelperOra.ExecuteSql("update INP_FEE set DOCTOR_ID = 'I6S1', ITEM_ID = 'I6X9', ITEM_NAME = '针' where SERIAL_NO = 96033");
         Assert.Equal("药品没有对码针I6X9", z.InsureUploadAllFee("I6V3"));
-        DataManage.Execute("update INP_FEE set ITEM_ID = 'I6X1' where SERIAL_NO = 96033; update PAT_VISIT set INSURANCE_NO = null where VISIT_ID = 96003");
+        DbHelperOra.ExecuteSql("update INP_FEE set ITEM_ID = 'I6X1' where SERIAL_NO = 96033; update PAT_VISIT set INSURANCE_NO = null where VISIT_ID = 96003");
         Assert.Equal("没有insure_no", z.InsureUploadAllFee("I6V3"));
         Assert.Equal("", Entries());
         Assert.Equal("0", Value("select count(*) from INP_FEE where VISIT_ID = 96003 and UPLOAD_FLAG = '1'"));
-        DataManage.Execute("update PAT_VISIT set INSURANCE_NO = 'I6INS1' where VISIT_ID = 96003");
+        DbHelperOra.ExecuteSql("update PAT_VISIT set INSURANCE_NO = 'I6INS1' where VISIT_ID = 96003");
         Assert.Equal("OK", z.InsureUploadAllFee("I6V3"));
         Assert.Equal("fee\tI6V3\tI6INS1\t2026-12-02 00:00:00\tX01\t2.5000\t4.00\tK01\tY01\tOPERATOR_NOC01\n" +
             "fee\tI6V3\tI6INS1\t2026-12-02 00:00:00\tX02\t30.0000\t1.00\tK01\tY01\tOPERATOR_NOC01\n" +
@@ -144,9 +144,9 @@ public class InsureTests
         Assert.Equal("1", Value("select INSURE_DISCHARGE_FLAG from PAT_VISIT where VISIT_ID = 96006"));
         Assert.Equal("没诊断", z.InsureDischargeRegister("I6NONE", "1"));
         Assert.Equal("没诊断", z.InsureDischargeRegister("I6V7", "1"));
-        DataManage.Execute("insert into PAT_DIAGNOSIS values (96007, 2, '出院诊断', '肺炎', null, null, null)");
+        DbHelperOra.ExecuteSql("insert into PAT_DIAGNOSIS values (96007, 2, '出院诊断', '肺炎', null, null, null)");
         Assert.Equal("没有诊断医生名称", z.InsureDischargeRegister("I6V7", "1"));
-        DataManage.Execute("update PAT_DIAGNOSIS set DIAGNOSIS_DOCTOR = '李医生' where VISIT_ID = 96007");
+        DbHelperOra.ExecuteSql("update PAT_DIAGNOSIS set DIAGNOSIS_DOCTOR = '李医生' where VISIT_ID = 96007");
         Assert.Equal("IHisCheckIn 医保的出院 失败", z.InsureDischargeRegister("I6V7", "1"));
         Assert.Equal("", Value("select coalesce(INSURE_DISCHARGE_FLAG, '') from PAT_VISIT where VISIT_ID = 96007"));
     }

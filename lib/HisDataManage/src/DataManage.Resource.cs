@@ -2,7 +2,6 @@ using System.Data;
 using System.Runtime.CompilerServices;
 
 [assembly: InternalsVisibleTo("HisData")]
-[assembly: InternalsVisibleTo("Tests")]
 
 namespace HisDataManage
 {
