@@ -36,7 +36,7 @@ public class ProgramListTests
     [Theory]
     [InlineData("admin", true)]
     [InlineData("NURSE", false)]
-    public void InitShowsSettingsAndBaseDataToAdminOnly(string login, bool shown)
+    public void InitShowsSettingsAndBaseDataToAdminOnlyAndPermissionAsTheHostSets(string login, bool shown)
     {
         HisLoginInfo.HisLoginInfo.LOGIN_NAME = login;
         using (var window = new Form())
@@ -44,10 +44,11 @@ public class ProgramListTests
         {
             window.Controls.Add(form);
             window.Show();
+            form.ShowPermission = shown;
             form.Init();
             Assert.Equal(shown, Field(form, "pSYS_CONFIG").Visible);
             Assert.Equal(shown, Field(form, "pBASE_DATA").Visible);
-            Assert.True(Field(form, "panelPermission").Visible);
+            Assert.Equal(shown, Field(form, "panelPermission").Visible);
         }
     }
 

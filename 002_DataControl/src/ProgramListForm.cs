@@ -153,9 +153,9 @@ namespace DataControl
         /// </summary>
         public void Init()
         {
-            // The permission panel is shown for every login, and only the items below depend on
-            // the login name.
-            this.panelPermission.Visible = true;
+            // The permission panel follows ShowPermission, as the host set it; only the items
+            // below depend on the login name.
+            this.panelPermission.Visible = this.showPermission;
             //显示EMR系统
             if (HisLoginInfo.HisLoginInfo.LOGIN_NAME.ToUpper() == "ADMIN" && this.bIsEmrUse)
             {

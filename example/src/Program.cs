@@ -51,6 +51,8 @@ namespace Example
                 window.Close();
             };
             window.Controls.Add(list);
+            // 权限管理只给 ADMIN 显示，由宿主决定
+            list.ShowPermission = loginName.ToUpper() == "ADMIN";
             list.Init();
             Application.Run(window);
             return 0;
