@@ -9,6 +9,7 @@ dotnet build 004_Insure/Insure.csproj -c Release -nologo -v q >&2
 # The insurance plug-in is served as the HIS serves plug-ins; the insurer stand-in is found on the library path.
 mkdir -p "$WEB_ROOT/qhdinf" /tmp/his-example
 cp 004_Insure/bin/Release/net48/Insure.dll "$WEB_ROOT/qhdinf/"
+sed -i "s/\"SHA256:Insure.dll\" value=\"[^\"]*\"/\"SHA256:Insure.dll\" value=\"$(sha256sum "$WEB_ROOT/qhdinf/Insure.dll" | cut -c1-64)\"/" example/bin/Release/net48/Example.exe.config
 here=$PWD
 cd /tmp/his-example
 rm -f 'C:\HISC\DLL\Insure.dll'

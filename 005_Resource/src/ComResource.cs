@@ -240,14 +240,16 @@ namespace Resource
         public static string GetUrl(string url)
         {
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
-            HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-            request.Method = "GET";
-            Stream receiveStream = response.GetResponseStream();
-            StreamReader readStream = new StreamReader(receiveStream, System.Text.Encoding.UTF8);
-            string html = readStream.ReadToEnd();
-            response.Close();
-            readStream.Close();
-            return html;
+            using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+            {
+                request.Method = "GET";
+                Stream receiveStream = response.GetResponseStream();
+                StreamReader readStream = new StreamReader(receiveStream, System.Text.Encoding.UTF8);
+                string html = readStream.ReadToEnd();
+                response.Close();
+                readStream.Close();
+                return html;
+            }
         }
         /// <summary>
         /// 获取帮助文档URL路径
@@ -343,6 +345,10 @@ namespace Resource
                     string urlReadPAT = (HisDataManage.DataManage.strWebServerIp.ToUpper().Contains("HTTP") ? HisDataManage.DataManage.strWebServerIp : "http:\\\\" + HisDataManage.DataManage.strWebServerIp);
                     string strFileUrl = String.Format("{0}\\qhdinf\\{1}", urlReadPAT, strAssemblyTemp);
                     GetFile(strFileUrl, strFileSavePath);
+                    //下载的程序集须与本机配置中登记的SHA256相同，否则删除，不加载
+                    string strHash = BitConverter.ToString(System.Security.Cryptography.SHA256.Create().ComputeHash(File.ReadAllBytes(strFileSavePath))).Replace("-", "");
+                    if (!strHash.Equals(System.Configuration.ConfigurationManager.AppSettings["SHA256:" + strAssemblyTemp], StringComparison.OrdinalIgnoreCase))
+                        File.Delete(strFileSavePath);
                 }
                 catch (Exception) { }
             }
