@@ -41,7 +41,7 @@ namespace Insure
         [DllImport("LhHisServerAPI.dll", CharSet = CharSet.Ansi)]
         public static extern int IHisShutDown();
 
-        [DllImport("LhHisServerAPI.dll", CharSet = CharSet.Ansi, EntryPoint = "IInitCardObj")]
+        [DllImport("LhHisServerAPI.dll", CharSet = CharSet.Ansi)]
         public static extern int IHisPopCard();
 
         private const string InsureHospitalNo = "HOSPITAL_NO";
@@ -125,7 +125,7 @@ namespace Insure
                 int iRet = IReadCard(ref aInsureCard, sCard, 0);
                 // A failed read returns an empty info object, while an exception returns null, so
                 // callers can tell the two apart.
-                if (iRet != 0) return p;
+                if (iRet != 0) { InsureShutDown(""); return p; }
                 p.INSURANCE_NO = aInsureCard.insure_no;
                 p.PAT_IMAGE = aInsureCard.insure_name;
                 p.INSURANCE_UNIT_CODE = aInsureCard.getsure_unit_no;
@@ -242,7 +242,7 @@ namespace Insure
             LhHisRecInsureCard aInsureCard = new LhHisRecInsureCard();
             StringBuilder sCard = new StringBuilder(2510);
             int iRet = IReadCard(ref aInsureCard, sCard, 0);
-            if (iRet != 0) return "IReadCard 失败";
+            if (iRet != 0) { InsureShutDown(""); return "IReadCard 失败"; }
             string p = "";
             p = aInsureCard.insure_no;
             InsureShutDown("");

@@ -96,6 +96,12 @@ int IHisShutDown(void)
     return 0;
 }
 
+/* Ejects the card: the card file stands for a card that stays in the reader, so nothing moves. */
+int IHisPopCard(void)
+{
+    return 0;
+}
+
 /* Reads the card file into aInsureCard and its lines, joined by ';', into sCard (2510 long). */
 int IReadCard(LhHisRecInsureCard *aInsureCard, char *sCard, short bReadType)
 {
