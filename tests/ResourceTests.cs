@@ -89,6 +89,7 @@ public class ResourceTests
         File.Delete(Web + "qhdinf/R5Plugin.dll");
         Assert.Equal("ClassLibCommon", ComResource.GetAssembly("R5Plugin.dll").GetName().Name);
         // A DLL whose SHA-256 the settings do not hold is deleted, not loaded.
+        File.Delete(ComResource.TempDllPath + "R5Other.dll");
         File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HisLoginInfo.dll"), Web + "qhdinf/R5Other.dll", true);
         Assert.ThrowsAny<FileNotFoundException>(() => ComResource.GetAssembly("R5Other.dll"));
         Assert.False(File.Exists(ComResource.TempDllPath + "R5Other.dll"));
