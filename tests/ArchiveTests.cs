@@ -8,7 +8,8 @@ using Xunit;
 /// <summary>
 /// Rows of the archive tests: department A4de (A4内科, grade 1, so A4 is left out of the lists), doctors
 /// A4d1, A4d2; patients A4000001..10 (admission ZA400001..10) of A4d1 in A4de, each with an archive row
-/// (state from ar) and a file state (from st); only A4000007 left hospital in March (31st, 18:00).
+/// (state from ar) and a file state (from st); only A4000007 left hospital in March (31st, 18:00); A4000001
+/// and A4000008 have no birth time.
 /// </summary>
 public class ArchiveRows
 {
@@ -24,7 +25,7 @@ public class ArchiveRows
         {
             string c = "A4" + i.ToString("D6"), z = "ZA4" + i.ToString("D5");
             UsualRows.Insert("PATIENTS(PA_ID,PA_BINGAN_CODE,PA_BEINHOSPITAL_CODE,PA_NAME,PA_SEX,PA_PRITHTIME,PA_RYKB,PA_RY_TIME,PA_DIAGNOSE_DR,PA_DOCTOR,PA_DIAGNOSE_NURSE,PA_DIAGNOSE)",
-                "A4p" + i, c, z, "A4病人" + i, "男", new DateTime(1980, 1, 1), "A4de", new DateTime(2024, 3, 10, 8, 0, 0), "A4d1", "A4d3", "A4n1", "肺炎");
+                "A4p" + i, c, z, "A4病人" + i, "男", i == 1 || i == 8 ? null : (object)new DateTime(1980, 1, 1), "A4de", new DateTime(2024, 3, 10, 8, 0, 0), "A4d1", "A4d3", "A4n1", "肺炎");
             UsualRows.Insert("ARCHIVES(AR_ID,AR_COD,AR_BEINHOSPITAL_COD,AR_STATE,AR_UNTREAD_NUM,AR_LE_DE,AR_LE_TIME,AR_PUTIN_PE,AR_PUTIN_TIME)",
                 "A4a" + i, c, z, ar[i - 1].ToString(), 1, "A4de", i == 7 ? new DateTime(2024, 3, 31, 18, 0, 0) : new DateTime(2024, 4, 1), "A4d1", new DateTime(2024, 4, 2));
             UsualRows.Insert("MR_FILE_STATE(S_PATIENT_ID,S_STATE,S_LASTLY_USER_ID,S_LASTLY_TIME)", c + "_" + z, st[i - 1] - '0', "A4d1", new DateTime(2024, 3, 20, 10, 0, 0));
@@ -112,13 +113,14 @@ public class ArchiveTests : IClassFixture<ArchiveRows>
         Assert.True(am.QuestionSave("AA", "75", "A4d2", "A4000004"));
         DataRow a = Row("ARCHIVES", "AR_ID", "A4a4"), s = Row("MR_FILE_STATE", "S_PATIENT_ID", "A4000004_ZA400004");
         Assert.Equal(new object[] { "3", "0", "75", 2 }, new[] { a["AR_STATE"], a["AR_AUDITING_SATE"], a["AR_POINT"], a["AR_UNTREAD_NUM"] });
-        Assert.Equal(new object[] { 5, "A4d1", new DateTime(2024, 3, 20, 10, 0, 0), "000118" }, new[] { s["S_STATE"], s["S_LASTTIME_USERID"], s["S_LASTTIME_TIME"], s["S_LASTLY_USER_ID"] });
+        Assert.Equal(new object[] { 5, "A4d1", new DateTime(2024, 3, 20, 10, 0, 0), "A4d2" }, new[] { s["S_STATE"], s["S_LASTTIME_USERID"], s["S_LASTTIME_TIME"], s["S_LASTLY_USER_ID"] });
         Assert.Equal("退回", Public_AM.GetCaseHistoryState("A4000004"));
 
         Assert.True(am.QuestionSave("BB", "95", "A4d2", "A4000005"));
         a = Row("ARCHIVES", "AR_ID", "A4a5");
         Assert.Equal(new object[] { "2", "1", "95", "A4d2", 1 }, new[] { a["AR_STATE"], a["AR_AUDITING_SATE"], a["AR_POINT"], a["AR_AUDITING"], a["AR_UNTREAD_NUM"] });
-        Assert.Equal(4, Row("MR_FILE_STATE", "S_PATIENT_ID", "A4000005_ZA400005")["S_STATE"]);
+        s = Row("MR_FILE_STATE", "S_PATIENT_ID", "A4000005_ZA400005");
+        Assert.Equal(new object[] { 4, "A4d2" }, new[] { s["S_STATE"], s["S_LASTLY_USER_ID"] });
         Assert.False(am.QuestionSave("BB", "95", "A4d2", "A4000099"));
     }
 
@@ -130,6 +132,7 @@ public class ArchiveTests : IClassFixture<ArchiveRows>
         DataRow a = Row("ARCHIVES", "AR_ID", "A4a6");
         Assert.Equal(new object[] { "4", "A4d2", "A4d1", "A4de", new DateTime(2024, 3, 10, 8, 0, 0), "肺炎", "A4d3", "A4n1" },
             new[] { a["AR_STATE"], a["AR_PI_SIGNFOR_PE"], a["AR_DIAGNOSE_DR"], a["AR_DIAGNOSE_DE"], a["AR_RY_TIME"], a["AR_DIAGNOSE"], a["AR_DOCTOR"], a["AR_DIAGNOSE_NURSE"] });
+        Assert.Equal("A4d2", Row("MR_FILE_STATE", "S_PATIENT_ID", "A4000006_ZA400006")["S_LASTLY_USER_ID"]);
         Assert.Equal("归档", Public_AM.GetCaseHistoryState("A4000006"));
         Assert.Equal("1", am.getZYCS("A4000006"));
         Assert.False(am.SavePigeonholeInfo("A4000099", "A4d2"));
@@ -151,6 +154,7 @@ public class ArchiveTests : IClassFixture<ArchiveRows>
         foreach (string[] rows in new[] { Cells(am.GetTableInfo(am.GetDemand_PaInfo("A4内科")), 5), Cells(dw.GetTableInfo(dw.GetDemand_PaInfo("A4内科", "A4d1")), 5) })
         {
             Assert.Contains("A4000007|A4病人7|男|" + Public_AM.GetaAge("1980-01-01") + "|A4张医生", rows);
+            Assert.Contains("A4000001|A4病人1|男|未登记|A4张医生", rows);
             Assert.DoesNotContain(rows, r => r.StartsWith("A4000009"));
         }
         Assert.Empty(dw.GetDemand_PaInfo("", "A4d2").Tables[0].Rows);

@@ -96,7 +96,7 @@ public class UsualLocalTests
         Assert.False(Refused(PermitKey.PermitDigitAndChar, 'Z')); Assert.True(Refused(PermitKey.PermitDigitAndChar, '\r'));
         Assert.False(Refused(PermitKey.PermitDigit, '7')); Assert.True(Refused(PermitKey.PermitDigit, 'a'));
         Assert.False(Refused(PermitKey.PermitChar, 'a')); Assert.True(Refused(PermitKey.PermitChar, '7'));
-        Assert.False(Refused(PermitKey.PermitDigit, '中'));
+        Assert.True(Refused(PermitKey.PermitDigit, '中'));
     }
 
     [Fact]

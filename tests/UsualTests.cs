@@ -99,6 +99,7 @@ public class UsualTests : IClassFixture<UsualRows>
     {
         Assert.True(popedom.VerdictPopedom("u3d1", "u3d2", "2008-3-7 10:00"));
         Assert.False(popedom.VerdictPopedom("u3d1", "u3d2", "2008-3-9"));
+        Assert.False(popedom.VerdictPopedom("u3d1", "u3d2", "2008-3-6 10:00"));
         Assert.True(popedom.V_VerdictPopedom("u3d2", "2008-3-7 10:00", "u3de1"));
         Assert.False(popedom.V_VerdictPopedom("u3d3", "2008-3-7 10:00", "u3de1"));
     }

@@ -10,7 +10,8 @@ using Xunit;
 /// <summary>
 /// Rows of the workstation tests: doctors w4d1 (team w4t1) and w4d2 (三线 of w4t1) in W4内科 (w4de1),
 /// w4d3; patients W4000001 (state 修改), W4000002 (归档), W4000003 (discharged) of w4d1 and W4000004
-/// (no doctor yet), all born 400 days and admitted 3 days 1 hour before the server's time; record
+/// (no doctor yet), all born 400 days and admitted 3 days 1 hour before the server's time; W4000005 of
+/// w4d4 (no team, no department), with no birth or admission time; record
 /// files w4f1/w4f2 of W4000001, templates w4t1/w4t2.
 /// </summary>
 public class WorkstationRows
@@ -32,6 +33,8 @@ public class WorkstationRows
                 "病人" + i, "男", Now.Date.AddDays(-400), "w4de1", Now.AddDays(-3).AddHours(-1), i == 3 ? (object)Now : null,
                 i < 4 ? "w4d1" : null, "w4d2", "肺炎", Diagnosed);
         }
+        UsualRows.Insert(emp, "w4d4", "吴医生", "1");
+        UsualRows.Insert("PATIENTS(PA_ID,PA_BINGAN_CODE,PA_BEINHOSPITAL_CODE,PA_NAME,PA_DIAGNOSE_DR)", "w4p5", "W4000005", "ZY400005", "病人5", "w4d4");
         UsualRows.Insert("MR_FILE_STATE(S_PATIENT_ID,S_STATE)", "W4000001_ZY400001", 1); UsualRows.Insert("MR_FILE_STATE(S_PATIENT_ID,S_STATE)", "W4000002_ZY400002", 2);
         UsualRows.Insert("PATIENT_SICKBED_CONNECTION(SIC_PA_ID,SIC_SIC_COD)", "W4000001_ZY400001", "W4-12床");
         const string file = "MR_FILE_INDEX(FILE_NAME,PATIENT_ID,TOPIC,CREATE_DATE_TIME,CAPTION_DATE_TIME)", tem = "MR_TEMPLET_INDEX(TEMPLET_ID,MR_CODE,MR_NAME,TOPIC,TEMPLET_FILE_NAME,ACCESS_PATH)";
@@ -101,6 +104,10 @@ public class WorkstationTests : IClassFixture<WorkstationRows>
         Assert.Equal(new[] { "W4000001|修改", "W4000003|" }, all.Rows.Cast<DataRow>().Select(r => r["病案号"] + "|" + r["文书状态"]).OrderBy(r => r));
         Assert.Equal("W4000001", One(dw.GetPatientInfo("本组", "", "X", "w4d1", ""))["病案号"]);
         Assert.Single(dw.GetPatientInfo("本科", "", "X", "w4d1", "").Rows);
+        Assert.Empty(dw.GetPatientInfo("本组", "", "X", "w4d4", "").Rows);
+        Assert.Empty(dw.GetPatientInfo("本科", "", "X", "w4d4", "").Rows);
+        foreach (DataRow r in new[] { One(dw.GetPatientInfo("本人", "", "X", "w4d4", "")), One(dw.GetPatientInfo("W4000005")) })
+            Assert.Equal(new object[] { "未登记", "0" }, new[] { r["年龄"], r["住院天数"] });
         DataRow one = One(dw.GetPatientInfo("W4000002"));
         Assert.Equal("归档", one["文书状态"]);
         Assert.Equal("ZY400002", one["住院号"]);

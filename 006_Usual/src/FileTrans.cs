@@ -93,8 +93,11 @@ namespace Usual
                 // behind.
                 FileOper.FileDelete(localFile);
                 MyFTP ftp = InitFtp();
-                ftp.DownloadFile(remoteFile, localFile);
-                ftp.DisConnect();
+                try
+                {
+                    ftp.DownloadFile(remoteFile, localFile);
+                }
+                finally { ftp.DisConnect(); }
             }
         }
 
@@ -123,9 +126,12 @@ namespace Usual
                 throw new Exception("请检查远程路径！");
             }
             MyFTP ftp = InitFtp();
-            makeDir(remotePath, ref ftp);
-            ftp.UploadFile(localFile);
-            ftp.DisConnect();
+            try
+            {
+                makeDir(remotePath, ref ftp);
+                ftp.UploadFile(localFile);
+            }
+            finally { ftp.DisConnect(); }
         }
 
         /// <summary>
@@ -140,14 +146,19 @@ namespace Usual
                 throw new Exception("请检查远程路径！");
             }
             MyFTP ftp = InitFtp();
-            string localFile = Application.StartupPath + "\\" + remoteFile.Substring(remoteFile.LastIndexOf('/') + 1);
-            // The download, upload and cleanup each use their own connection, and this ftp object
-            // is only used for makeDir.
-            DownFile(remoteFile, localFile);//远程文件经客户编辑后，存放到了本地磁盘上，供后续的动作使用——本动作为原子动作
-            makeDir(remotePath, ref ftp);//构造新的虚拟目录
-            UpFile(localFile, remotePath);//上传新文件;
-            FileOper.FileDelete(localFile);//全部完成后删除原子动作过程中产生的磁盘本地文件
-            ftp.DisConnect();
+            try
+            {
+                string localFile = Application.StartupPath + "\\" + remoteFile.Substring(remoteFile.LastIndexOf('/') + 1);
+                // The download, upload and cleanup each use their own connection, and this ftp object
+                // is only used for makeDir. A local file of the same name is deleted first, so a
+                // remote file that does not exist leaves nothing to upload and UpFile throws.
+                FileOper.FileDelete(localFile);
+                DownFile(remoteFile, localFile);//远程文件经客户编辑后，存放到了本地磁盘上，供后续的动作使用——本动作为原子动作
+                makeDir(remotePath, ref ftp);//构造新的虚拟目录
+                UpFile(localFile, remotePath);//上传新文件;
+                FileOper.FileDelete(localFile);//全部完成后删除原子动作过程中产生的磁盘本地文件
+            }
+            finally { ftp.DisConnect(); }
         }
 
         /// <summary>

@@ -13,7 +13,7 @@ namespace Usual
 {
     /// <summary>
     /// KeyPress filters to attach to input fields. Handled = true rejects the key. Characters above
-    /// 255 make Convert.ToByte throw, the empty catch swallows it, and the key is then let through.
+    /// 255 make Convert.ToByte throw, and the catch rejects the key.
     /// </summary>
     public abstract class PermitKey
     {
@@ -39,7 +39,7 @@ namespace Usual
                 }
             }
             catch
-            { }
+            { e.Handled = true; }
 
         }
 
@@ -61,7 +61,7 @@ namespace Usual
                 }
             }
             catch
-            { }
+            { e.Handled = true; }
 
         }
 
@@ -83,7 +83,7 @@ namespace Usual
                 }
             }
             catch
-            { }
+            { e.Handled = true; }
 
         }
 
@@ -93,10 +93,9 @@ namespace Usual
             {
                 byte bKeyAscll = System.Convert.ToByte(e.KeyChar);
 
-                // 65-92 includes '[' and '\' as well as A-Z. The second Backspace test adds
-                // nothing, so only Backspace is allowed besides letters and digits, and Enter is
-                // rejected.
-                if ((!((bKeyAscll >= 48 && bKeyAscll <= 57) || (bKeyAscll >= 65 && bKeyAscll <= 92) || (bKeyAscll >= 97 && bKeyAscll <= 122) || (bKeyAscll == 8))) && (bKeyAscll != 8))
+                // The second Backspace test adds nothing, so only Backspace is allowed besides
+                // letters and digits, and Enter is rejected.
+                if ((!((bKeyAscll >= 48 && bKeyAscll <= 57) || (bKeyAscll >= 65 && bKeyAscll <= 90) || (bKeyAscll >= 97 && bKeyAscll <= 122) || (bKeyAscll == 8))) && (bKeyAscll != 8))
                 {
                     e.Handled = true;
                 }
@@ -106,7 +105,7 @@ namespace Usual
                 }
             }
             catch
-            { }
+            { e.Handled = true; }
         }
         public static void PermitDigit(Object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
@@ -125,7 +124,7 @@ namespace Usual
                 }
             }
             catch
-            { }
+            { e.Handled = true; }
         }
         public static void PermitChar(Object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
@@ -133,8 +132,8 @@ namespace Usual
             {
                 byte bKeyAscll = System.Convert.ToByte(e.KeyChar);
 
-                // Letters, '[', '\' and Backspace pass.
-                if ((!((bKeyAscll >= 65 && bKeyAscll <= 92) || (bKeyAscll >= 97 && bKeyAscll <= 122) || (bKeyAscll == 8))) && (bKeyAscll != 8))
+                // Letters and Backspace pass.
+                if ((!((bKeyAscll >= 65 && bKeyAscll <= 90) || (bKeyAscll >= 97 && bKeyAscll <= 122) || (bKeyAscll == 8))) && (bKeyAscll != 8))
                 {
 
                     e.Handled = true;
@@ -145,7 +144,7 @@ namespace Usual
                 }
             }
             catch
-            { }
+            { e.Handled = true; }
         }
     }
 }

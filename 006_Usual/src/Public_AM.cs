@@ -413,9 +413,7 @@ namespace Usual
                         // these assignments would lose it.
                         state_model.S_LASTTIME_TIME = state_model.S_LASTLY_TIME;
                         state_model.S_LASTTIME_USERID = state_model.S_LASTLY_USER_ID;
-                        // The last-user field is always set to the fixed id "000118", whatever
-                        // em_id is passed in.
-                        state_model.S_LASTLY_USER_ID = "000118";
+                        state_model.S_LASTLY_USER_ID = em_id;
                         state_model.S_LASTLY_TIME = DateTime.Parse(DateTime.Now.Year + "-" + DateTime.Now.Month + "-" + DateTime.Now.Day + " " + DateTime.Now.Hour + ":" + DateTime.Now.Minute + ":" + DateTime.Now.Second);
                         state_bll.Update(state_model);//病案状态标示
                     }
@@ -433,7 +431,7 @@ namespace Usual
                         state_model.S_STATE = 4;
                         state_model.S_LASTTIME_TIME = state_model.S_LASTLY_TIME;
                         state_model.S_LASTTIME_USERID = state_model.S_LASTLY_USER_ID;
-                        state_model.S_LASTLY_USER_ID = "000118";
+                        state_model.S_LASTLY_USER_ID = em_id;
                         state_model.S_LASTLY_TIME = DateTime.Parse(DateTime.Now.Year + "-" + DateTime.Now.Month + "-" + DateTime.Now.Day + " " + DateTime.Now.Hour + ":" + DateTime.Now.Minute + ":" + DateTime.Now.Second);
                         state_bll.Update(state_model);//病案状态标示
                     }
@@ -644,7 +642,7 @@ namespace Usual
                     state_model.S_STATE = 2;
                     state_model.S_LASTTIME_TIME = state_model.S_LASTLY_TIME;
                     state_model.S_LASTTIME_USERID = state_model.S_LASTLY_USER_ID;
-                    state_model.S_LASTLY_USER_ID = "000118";
+                    state_model.S_LASTLY_USER_ID = em_id;
                     state_model.S_LASTLY_TIME = DateTime.Parse(DateTime.Now.Year + "-" + DateTime.Now.Month + "-" + DateTime.Now.Day + " " + DateTime.Now.Hour + ":" + DateTime.Now.Minute + ":" + DateTime.Now.Second);
                     state_bll.Update(state_model);//病案状态标示
                     pig = true;
@@ -779,7 +777,7 @@ namespace Usual
                             this.getZYCS(ds.Tables[0].Rows[i]["AR_COD"].ToString()),
                           ds.Tables[0].Rows[i]["PA_RY_TIME"].ToString(),
                             ds.Tables[0].Rows[i]["AR_LE_TIME"].ToString(),
-                        Public_AM.GetaAge(ds.Tables[0].Rows[i]["PA_PRITHTIME"].ToString()),
+                        (ds.Tables[0].Rows[i]["PA_PRITHTIME"].ToString() == "" ? "未登记" : Public_AM.GetaAge(ds.Tables[0].Rows[i]["PA_PRITHTIME"].ToString())),
                         Public_AM.getDoctorName(ds.Tables[0].Rows[i]["AR_PUTIN_PE"].ToString()),
                         ds.Tables[0].Rows[i]["AR_PUTIN_TIME"].ToString()
                         );
@@ -927,7 +925,7 @@ namespace Usual
                          ds.Tables[0].Rows[i]["AR_BEINHOSPITAL_COD"].ToString().Substring(0, 8), ds.Tables[0].Rows[i]["PA_NAME"].ToString(),
                          ds.Tables[0].Rows[i]["PA_SEX"].ToString(), this.getZYCS(ds.Tables[0].Rows[i]["AR_COD"].ToString()),
                          ds.Tables[0].Rows[i]["PA_RY_TIME"].ToString(),
-                         ds.Tables[0].Rows[i]["AR_LE_TIME"].ToString(), Public_AM.GetaAge(ds.Tables[0].Rows[i]["PA_PRITHTIME"].ToString()),
+                         ds.Tables[0].Rows[i]["AR_LE_TIME"].ToString(), (ds.Tables[0].Rows[i]["PA_PRITHTIME"].ToString() == "" ? "未登记" : Public_AM.GetaAge(ds.Tables[0].Rows[i]["PA_PRITHTIME"].ToString())),
                          Public_AM.getDoctorName(ds.Tables[0].Rows[i]["AR_PUTIN_PE"].ToString()),
                          ds.Tables[0].Rows[i]["AR_PUTIN_TIME"].ToString(), Public_AM.getDoctorName(ds.Tables[0].Rows[i]["AR_AUDITING"].ToString()),
                          ds.Tables[0].Rows[i]["AR_AUDITING_TIME"].ToString(), Public_AM.getDoctorName(ds.Tables[0].Rows[i]["AR_PI_SIGNFOR_PE"].ToString()),
@@ -1060,7 +1058,7 @@ namespace Usual
                     {
                         // The first 8 characters of S_PATIENT_ID hold the case number, for example
                         // "12345678" out of "12345678_87654321".
-                        dt.Rows.Add(ds.Tables[0].Rows[i]["S_PATIENT_ID"].ToString().Substring(0, 8), ds.Tables[0].Rows[i]["PA_NAME"].ToString(), ds.Tables[0].Rows[i]["PA_SEX"].ToString(), Public_AM.GetaAge(ds.Tables[0].Rows[i]["PA_PRITHTIME"].ToString()),
+                        dt.Rows.Add(ds.Tables[0].Rows[i]["S_PATIENT_ID"].ToString().Substring(0, 8), ds.Tables[0].Rows[i]["PA_NAME"].ToString(), ds.Tables[0].Rows[i]["PA_SEX"].ToString(), (ds.Tables[0].Rows[i]["PA_PRITHTIME"].ToString() == "" ? "未登记" : Public_AM.GetaAge(ds.Tables[0].Rows[i]["PA_PRITHTIME"].ToString())),
                             Public_AM.getDoctorName(ds.Tables[0].Rows[i]["PA_DIAGNOSE_DR"].ToString()), ds.Tables[0].Rows[i]["PA_RY_TIME"].ToString());
                     }
                 }

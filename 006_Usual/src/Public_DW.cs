@@ -305,7 +305,7 @@ namespace Usual
                         // substr(...,0,8) join in GetDemand_PaInfo. Substring throws when
                         // S_PATIENT_ID is shorter than eight characters.
                         dt.Rows.Add(ds.Tables[0].Rows[i]["S_PATIENT_ID"].ToString().Substring(0, 8), ds.Tables[0].Rows[i]["PA_NAME"].ToString(),
-                            ds.Tables[0].Rows[i]["PA_SEX"].ToString(), GetaAge(ds.Tables[0].Rows[i]["PA_PRITHTIME"].ToString()), getDoctorName(ds.Tables[0].Rows[i]["PA_DIAGNOSE_DR"].ToString())
+                            ds.Tables[0].Rows[i]["PA_SEX"].ToString(), ds.Tables[0].Rows[i]["PA_PRITHTIME"].ToString() == "" ? "未登记" : GetaAge(ds.Tables[0].Rows[i]["PA_PRITHTIME"].ToString()), getDoctorName(ds.Tables[0].Rows[i]["PA_DIAGNOSE_DR"].ToString())
                             ,ds.Tables[0].Rows[i]["PA_RY_TIME"].ToString());
                     }
                 }
@@ -406,7 +406,7 @@ namespace Usual
                     {
                         s_ba_cod = ds.Tables[0].Rows[i]["PA_BINGAN_CODE"].ToString();
                         s_age = "未登记";
-                        if (ds.Tables[0].Rows[i]["PA_PRITHTIME"].ToString() != "" || ds.Tables[0].Rows[i]["PA_PRITHTIME"].ToString() != null)
+                        if (ds.Tables[0].Rows[i]["PA_PRITHTIME"].ToString() != "")
                         {
                             s_age = GetaAge(ds.Tables[0].Rows[i]["PA_PRITHTIME"].ToString());
                         }
@@ -432,12 +432,12 @@ namespace Usual
                                 , s_ba_cod, ds.Tables[0].Rows[i]["PA_BEINHOSPITAL_CODE"].ToString().Substring(0, 8)
                                 , ds.Tables[0].Rows[i]["PA_NAME"].ToString()
                                 , ds.Tables[0].Rows[i]["PA_SEX"].ToString(), ds.Tables[0].Rows[i]["PA_BEINHOSPITAL_GREE"].ToString()
-                                , ds.Tables[0].Rows[i]["PA_RY_TIME"].ToString(), GetaAge(ds.Tables[0].Rows[i]["PA_PRITHTIME"].ToString())
+                                , ds.Tables[0].Rows[i]["PA_RY_TIME"].ToString(), s_age
                                 , ds.Tables[0].Rows[i]["PA_LEAVEHOSPITAL_BOOKINTIME"].ToString()
                                 , Sickbed_cod(s_ba_cod)
                                 , MZ_DoctorInfo(s_ba_cod)
                                 , GetHigher_UpDoctor(ds.Tables[0].Rows[i]["PA_DIAGNOSE_DR"].ToString())
-                                , GetBeInHospitalDay(ds.Tables[0].Rows[i]["PA_RY_TIME"].ToString())
+                                , day
                                 , ds.Tables[0].Rows[i]["PA_DIAGNOSE_DATE"].ToString()
                                 , ds.Tables[0].Rows[i]["PA_DIAGNOSE"].ToString());
                         }
@@ -603,8 +603,7 @@ namespace Usual
                 System.Collections.ArrayList al = new System.Collections.ArrayList();
                 string doctor_name = "";
                 // The list holds employee IDs. If the doctor has no team, or the team has no
-                // members, the list is empty and the filter below stays "1=1", which matches every
-                // patient.
+                // members, the list is empty and the filter becomes "1=0", which matches no patient.
                 al = getTeamDocInfo(logDoc_Id);//此处返回的是医生ID，而非医生姓名
                 if (l_Hos != "" && t_hos == "")
                 {
@@ -621,6 +620,7 @@ namespace Usual
                         }
 
                     }
+                    else doctor_name = "1=0";
                     ds = pa.GetList(doctor_name);
                 }
                 if (l_Hos == "" && t_hos != "")//未出院病人
@@ -638,6 +638,7 @@ namespace Usual
                         }
                         doctor_name = doctor_name + ")";
                     }
+                    else doctor_name = "1=0";
                     ds = pa.GetList(doctor_name);
                 }
                 else //没有考虑出院与否
@@ -652,6 +653,7 @@ namespace Usual
                             doctor_name = doctor_name + " or PA_DIAGNOSE_DR='" + SqlValue(al[i].ToString()) + "'";
                         }
                     }
+                    else doctor_name = "1=0";
 
                     ds = pa.GetList(doctor_name);
                 }
@@ -675,6 +677,7 @@ namespace Usual
                             doctor_name = doctor_name + " or PA_DIAGNOSE_DR='" + SqlValue(al[i].ToString()) + "'";
                         }
                     }
+                    else doctor_name = "1=0";
                     ds = pa.GetList(doctor_name);
 
                 }
@@ -691,6 +694,7 @@ namespace Usual
                         }
                         doctor_name = doctor_name + ")";
                     }
+                    else doctor_name = "1=0";
                     ds = pa.GetList(doctor_name);
 
                 }
@@ -706,6 +710,7 @@ namespace Usual
                             doctor_name = doctor_name + " or PA_DIAGNOSE_DR='" + SqlValue(al[i].ToString()) + "'";
                         }
                     }
+                    else doctor_name = "1=0";
 
                     ds = pa.GetList(doctor_name);
 
@@ -867,10 +872,9 @@ namespace Usual
                     {
                         s_ba_cod = ds.Tables[0].Rows[i]["PA_BINGAN_CODE"].ToString();
                         s_age = "未登记";
-                        // The birth-time check does not stop empty values, so GetaAge is still
-                        // called with them. An empty or unparsable birth time throws and aborts
-                        // the table.
-                        if (ds.Tables[0].Rows[i]["PA_PRITHTIME"].ToString() != "" || ds.Tables[0].Rows[i]["PA_PRITHTIME"].ToString() != null)
+                        // An empty birth time shows as 未登记 and an empty admission time as 0 days;
+                        // an unparsable one still throws and aborts the table.
+                        if (ds.Tables[0].Rows[i]["PA_PRITHTIME"].ToString() != "")
                         {
                             s_age = GetaAge(ds.Tables[0].Rows[i]["PA_PRITHTIME"].ToString());
                         }
@@ -883,12 +887,12 @@ namespace Usual
                             , s_ba_cod, ds.Tables[0].Rows[i]["PA_BEINHOSPITAL_CODE"].ToString()
                             , ds.Tables[0].Rows[i]["PA_NAME"].ToString()
                             , ds.Tables[0].Rows[i]["PA_SEX"].ToString(), ds.Tables[0].Rows[i]["PA_BEINHOSPITAL_GREE"].ToString()
-                            , ds.Tables[0].Rows[i]["PA_RY_TIME"].ToString(), GetaAge(ds.Tables[0].Rows[i]["PA_PRITHTIME"].ToString())
+                            , ds.Tables[0].Rows[i]["PA_RY_TIME"].ToString(), s_age
                             , ds.Tables[0].Rows[i]["PA_LEAVEHOSPITAL_BOOKINTIME"].ToString()
                             , Sickbed_cod(s_ba_cod)
                             , MZ_DoctorInfo(s_ba_cod)
                             , GetHigher_UpDoctor(ds.Tables[0].Rows[i]["PA_DIAGNOSE_DR"].ToString())
-                            , GetBeInHospitalDay(ds.Tables[0].Rows[i]["PA_RY_TIME"].ToString())
+                            , day
                             , ds.Tables[0].Rows[i]["PA_DIAGNOSE_DATE"].ToString()
                             , ds.Tables[0].Rows[i]["PA_DIAGNOSE"].ToString());
                     }

@@ -953,11 +953,9 @@ namespace Usual
 
 					for(int i=0;i<ds.Tables[0].Rows.Count;i++)
 					{
-						// The difference is taken between whole DateTime values, so a non-zero
-						// time of day on either side shifts the result. Days counts whole days
-						// only, which means any difference under 24 hours gives 0. A W_DATE or
-						// s_time that cannot be parsed throws FormatException.
-						TimeSpan nn=DateTime.Parse(ds.Tables[0].Rows[i]["W_DATE"].ToString())-DateTime.Parse(s_time);
+						// The calendar dates are compared, so the time of day of s_time does not
+						// matter. A W_DATE or s_time that cannot be parsed throws FormatException.
+						TimeSpan nn=DateTime.Parse(ds.Tables[0].Rows[i]["W_DATE"].ToString()).Date-DateTime.Parse(s_time).Date;
 
 						if(nn.Days==0)
 						{
