@@ -1,4 +1,4 @@
--- The HIS tables and views of the insurance plug-in (004_Insure). Patients and visits are those of
+-- The HIS tables and views of the insurance plug-in (Insure). Patients and visits are those of
 -- 20_his.sql; the columns the insurance jobs read or record are added to them here.
 -- Insurance units: the unit code the insurer knows and the insurance interface (plug-in) serving it.
 CREATE TABLE INSURANCE_UNIT (

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the insurer's LhHisServerAPI.dll (card reader and insurer server; a Windows-only
- * native DLL that cannot be had here). Built with gcc by 004_Insure/Insure.csproj and found by Mono
+ * native DLL that cannot be had here). Built with gcc by Insure/Insure.csproj and found by Mono
  * through the dllmap in Insure.dll.config. The card in the reader is a key=value file named by
  * LHHIS_CARD_FILE (keys: the field names of LhHisRecInsureCard); what the insurer's server receives
  * is appended to the ledger file named by LHHIS_LEDGER_FILE, one line a record.
