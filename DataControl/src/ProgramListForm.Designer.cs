@@ -435,7 +435,7 @@ namespace DataControl
             this.pPASS.Size = new System.Drawing.Size(47, 50);
             this.pPASS.TabIndex = 53;
             this.pPASS.TabStop = false;
-            this.pPASS.Click += new System.EventHandler(this.pictureBox1_Click_1);
+            this.pPASS.Click += new System.EventHandler(this.pPASS_Click);
             // 
             // lPASS
             // 
@@ -446,7 +446,7 @@ namespace DataControl
             this.lPASS.Size = new System.Drawing.Size(81, 20);
             this.lPASS.TabIndex = 54;
             this.lPASS.Text = "合理用药";
-            this.lPASS.Click += new System.EventHandler(this.label25_Click);
+            this.lPASS.Click += new System.EventHandler(this.lPASS_Click);
             // 
             // premissionOPERATION
             // 
@@ -724,7 +724,7 @@ namespace DataControl
             this.lpermissionIN_PAT_DEPT.Size = new System.Drawing.Size(81, 25);
             this.lpermissionIN_PAT_DEPT.TabIndex = 28;
             this.lpermissionIN_PAT_DEPT.Text = "住院管理";
-            this.lpermissionIN_PAT_DEPT.Click += new System.EventHandler(this.label19_Click);
+            this.lpermissionIN_PAT_DEPT.Click += new System.EventHandler(this.lpermissionIN_PAT_DEPT_Click);
             // 
             // pPERMISSION_REGISTER
             // 
@@ -1036,7 +1036,7 @@ namespace DataControl
             this.pictureBoxStoreRoom.Size = new System.Drawing.Size(47, 50);
             this.pictureBoxStoreRoom.TabIndex = 13;
             this.pictureBoxStoreRoom.TabStop = false;
-            this.pictureBoxStoreRoom.Click += new System.EventHandler(this.pictureBox1_Click);
+            this.pictureBoxStoreRoom.Click += new System.EventHandler(this.pictureBoxStoreRoom_Click);
             // 
             // label8
             // 

@@ -272,7 +272,7 @@ namespace DataControl
         /// <summary>
         /// The designer wires this handler to pictureBoxStoreRoom.
         /// </summary>
-        private void pictureBox1_Click(object sender, EventArgs e)
+        private void pictureBoxStoreRoom_Click(object sender, EventArgs e)
         {
             HisLoginInfo.HisLoginInfo.ProgramClass = "HIS";
             HisLoginInfo.HisLoginInfo.SubProgramClass = "STOREROOM";
@@ -400,7 +400,7 @@ namespace DataControl
             this.Ok();
         }
 
-        private void label19_Click(object sender, EventArgs e)
+        private void lpermissionIN_PAT_DEPT_Click(object sender, EventArgs e)
         {
 
         }
@@ -497,12 +497,12 @@ namespace DataControl
         /// <summary>
         /// The designer wires this handler to pPASS.
         /// </summary>
-        private void pictureBox1_Click_1(object sender, EventArgs e)
+        private void pPASS_Click(object sender, EventArgs e)
         {
             this.setProgramPERMISSION("PASS");
         }
 
-        private void label25_Click(object sender, EventArgs e)
+        private void lPASS_Click(object sender, EventArgs e)
         {
 
         }

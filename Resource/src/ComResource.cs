@@ -342,8 +342,8 @@ namespace Resource
             {
                 try
                 {
-                    string urlReadPAT = (HisDataManage.DataManage.strWebServerIp.ToUpper().Contains("HTTP") ? HisDataManage.DataManage.strWebServerIp : "http:\\\\" + HisDataManage.DataManage.strWebServerIp);
-                    string strFileUrl = String.Format("{0}\\qhdinf\\{1}", urlReadPAT, strAssemblyTemp);
+                    string urlWebService = (HisDataManage.DataManage.strWebServerIp.ToUpper().Contains("HTTP") ? HisDataManage.DataManage.strWebServerIp : "http:\\\\" + HisDataManage.DataManage.strWebServerIp);
+                    string strFileUrl = String.Format("{0}\\qhdinf\\{1}", urlWebService, strAssemblyTemp);
                     GetFile(strFileUrl, strFileSavePath);
                     //下载的程序集须与本机配置中登记的SHA256相同，否则删除，不加载
                     string strHash = BitConverter.ToString(System.Security.Cryptography.SHA256.Create().ComputeHash(File.ReadAllBytes(strFileSavePath))).Replace("-", "");

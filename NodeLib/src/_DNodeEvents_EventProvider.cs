@@ -19,7 +19,7 @@ namespace NodeLib
             System.Guid __uuidof_DNodeEvents = System.Guid.Parse("{e7b4a076-a2a0-4c85-b012-ec02583a38d7}");
             // Throws if the component has no connection point for this interface ID.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref __uuidof_DNodeEvents, out pNormalConnPt);
-            this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pNormalConnPt;
+            this.m_ConnectionPoint = pNormalConnPt;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
