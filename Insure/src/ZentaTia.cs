@@ -71,13 +71,13 @@ namespace Insure
             sOptNo.Append("OPERATOR_NO");
             sOptPwd.Append("OPERATOR_PASSWORD");
 
-            DataSet k = DataManage.GetData("COM", "GET_BY_P2", "INSURANCE_UNIT", _INSURANCE_UNIT_ID);
-            sureUnitNo = k.Tables[0].Rows[0]["INSURANCE_UNIT_CODE"].ToString();
+            DataSet dsUnit = DataManage.GetData("COM", "GET_BY_P2", "INSURANCE_UNIT", _INSURANCE_UNIT_ID);
+            sureUnitNo = dsUnit.Tables[0].Rows[0]["INSURANCE_UNIT_CODE"].ToString();
 
             sGetsureUnitNo = new StringBuilder(50);
             sGetsureUnitNo.Append(sureUnitNo);
 
-            INSURANCE_INTERFACE_ID = k.Tables[0].Rows[0]["INSURANCE_INTERFACE_ID"].ToString();
+            INSURANCE_INTERFACE_ID = dsUnit.Tables[0].Rows[0]["INSURANCE_INTERFACE_ID"].ToString();
             INSURANCE_UNIT_ID = _INSURANCE_UNIT_ID;
             return "";
         }
@@ -115,7 +115,7 @@ namespace Insure
                 // InitObject rebuilds the hospital and operator buffers and the unit code before
                 // the library is opened.
                 InitObject(_INSURANCE_UNIT_ID);
-                PATIENT_INSURE_INFO p = new PATIENT_INSURE_INFO();
+                PATIENT_INSURE_INFO insureInfo = new PATIENT_INSURE_INFO();
                 // This opens the card reader and hospital objects through the string overload. Its
                 // result is not checked, so a failed open shows up as a failed card read.
                 InsureInit("");
@@ -125,15 +125,15 @@ namespace Insure
                 int iRet = IReadCard(ref aInsureCard, sCard, 0);
                 // A failed read returns an empty info object, while an exception returns null, so
                 // callers can tell the two apart.
-                if (iRet != 0) { InsureShutDown(""); return p; }
-                p.INSURANCE_NO = aInsureCard.insure_no;
-                p.PAT_IMAGE = aInsureCard.insure_name;
-                p.INSURANCE_UNIT_CODE = aInsureCard.getsure_unit_no;
+                if (iRet != 0) { InsureShutDown(""); return insureInfo; }
+                insureInfo.INSURANCE_NO = aInsureCard.insure_no;
+                insureInfo.PAT_IMAGE = aInsureCard.insure_name;
+                insureInfo.INSURANCE_UNIT_CODE = aInsureCard.getsure_unit_no;
                 // The interface id is looked up from the unit code stored on the card, not from
                 // the unit id argument.
-                p.INSURANCE_INTERFACE_ID = DataManage.GetStringA("COM", "GET_INSURANCE_INTERFACE_ID_BY_INSURANCE_UNIT_CODE", aInsureCard.getsure_unit_no);
+                insureInfo.INSURANCE_INTERFACE_ID = DataManage.GetStringA("COM", "GET_INSURANCE_INTERFACE_ID_BY_INSURANCE_UNIT_CODE", aInsureCard.getsure_unit_no);
                 InsureShutDown("");
-                return p;
+                return insureInfo;
             }
             catch (Exception)
             {
@@ -243,10 +243,9 @@ namespace Insure
             StringBuilder sCard = new StringBuilder(2510);
             int iRet = IReadCard(ref aInsureCard, sCard, 0);
             if (iRet != 0) { InsureShutDown(""); return "IReadCard 失败"; }
-            string p = "";
-            p = aInsureCard.insure_no;
+            string insureNo = aInsureCard.insure_no;
             InsureShutDown("");
-            return p;
+            return insureNo;
 
 
 
@@ -276,19 +275,19 @@ namespace Insure
         {
             // A visit with no record row is rejected as having no details. ID number, bed and
             // doctor in charge are required before any card read.
-            DataSet k = DataManage.GetData("EMR", "GET_BY_CLASS", "V_PAT_VISIT_REC_BY_VISIT_NO", _VISIT_NO);
-            if (!(k != null && k.Tables.Count == 1 && k.Tables[0].Rows.Count > 0)) return "没有明细";
-            string PAT_NAME = k.Tables[0].Rows[0]["PAT_NAME"].ToString();
-            string PAT_ID = k.Tables[0].Rows[0]["PAT_ID"].ToString();
-            string VISIT_ID = k.Tables[0].Rows[0]["VISIT_ID"].ToString();
-            string PAT_AGE = k.Tables[0].Rows[0]["PAT_AGE"].ToString();
+            DataSet dsVisit = DataManage.GetData("EMR", "GET_BY_CLASS", "V_PAT_VISIT_REC_BY_VISIT_NO", _VISIT_NO);
+            if (!(dsVisit != null && dsVisit.Tables.Count == 1 && dsVisit.Tables[0].Rows.Count > 0)) return "没有明细";
+            string PAT_NAME = dsVisit.Tables[0].Rows[0]["PAT_NAME"].ToString();
+            string PAT_ID = dsVisit.Tables[0].Rows[0]["PAT_ID"].ToString();
+            string VISIT_ID = dsVisit.Tables[0].Rows[0]["VISIT_ID"].ToString();
+            string PAT_AGE = dsVisit.Tables[0].Rows[0]["PAT_AGE"].ToString();
 
-            string DEPT_NAME = k.Tables[0].Rows[0]["DEPT_NAME"].ToString();
-            string PAT_CONDITION_NAME = k.Tables[0].Rows[0]["PAT_CONDITION_NAME"].ToString();
-            string BED_LABEL = k.Tables[0].Rows[0]["BED_LABEL"].ToString();
-            string DOCTOR_IN_CHARGE_NAME = k.Tables[0].Rows[0]["DOCTOR_IN_CHARGE_NAME"].ToString();
-            string ID_NO = k.Tables[0].Rows[0]["ID_NO"].ToString();
-            string ADMISSION_DATE = k.Tables[0].Rows[0]["ADMISSION_DATE"].ToString();
+            string DEPT_NAME = dsVisit.Tables[0].Rows[0]["DEPT_NAME"].ToString();
+            string PAT_CONDITION_NAME = dsVisit.Tables[0].Rows[0]["PAT_CONDITION_NAME"].ToString();
+            string BED_LABEL = dsVisit.Tables[0].Rows[0]["BED_LABEL"].ToString();
+            string DOCTOR_IN_CHARGE_NAME = dsVisit.Tables[0].Rows[0]["DOCTOR_IN_CHARGE_NAME"].ToString();
+            string ID_NO = dsVisit.Tables[0].Rows[0]["ID_NO"].ToString();
+            string ADMISSION_DATE = dsVisit.Tables[0].Rows[0]["ADMISSION_DATE"].ToString();
 
             if (string.IsNullOrEmpty(ID_NO))
             {
@@ -427,19 +426,19 @@ namespace Insure
         /// </summary>
         public override string InsureAdmissionRegisterCancel(string _VISIT_NO)
         {
-            DataSet k = DataManage.GetData("EMR", "GET_BY_CLASS", "V_PAT_VISIT_REC_BY_VISIT_NO", _VISIT_NO);
-            if (!(k != null && k.Tables.Count == 1 && k.Tables[0].Rows.Count > 0)) return "没有明细";
-            string PAT_NAME = k.Tables[0].Rows[0]["PAT_NAME"].ToString();
-            string PAT_ID = k.Tables[0].Rows[0]["PAT_ID"].ToString();
-            string VISIT_ID = k.Tables[0].Rows[0]["VISIT_ID"].ToString();
-            string PAT_AGE = k.Tables[0].Rows[0]["PAT_AGE"].ToString();
+            DataSet dsVisit = DataManage.GetData("EMR", "GET_BY_CLASS", "V_PAT_VISIT_REC_BY_VISIT_NO", _VISIT_NO);
+            if (!(dsVisit != null && dsVisit.Tables.Count == 1 && dsVisit.Tables[0].Rows.Count > 0)) return "没有明细";
+            string PAT_NAME = dsVisit.Tables[0].Rows[0]["PAT_NAME"].ToString();
+            string PAT_ID = dsVisit.Tables[0].Rows[0]["PAT_ID"].ToString();
+            string VISIT_ID = dsVisit.Tables[0].Rows[0]["VISIT_ID"].ToString();
+            string PAT_AGE = dsVisit.Tables[0].Rows[0]["PAT_AGE"].ToString();
 
-            string DEPT_NAME = k.Tables[0].Rows[0]["DEPT_NAME"].ToString();
-            string PAT_CONDITION_NAME = k.Tables[0].Rows[0]["PAT_CONDITION_NAME"].ToString();
-            string BED_LABEL = k.Tables[0].Rows[0]["BED_LABEL"].ToString();
-            string DOCTOR_IN_CHARGE_NAME = k.Tables[0].Rows[0]["DOCTOR_IN_CHARGE_NAME"].ToString();
-            string ID_NO = k.Tables[0].Rows[0]["ID_NO"].ToString();
-            string ADMISSION_DATE = k.Tables[0].Rows[0]["ADMISSION_DATE"].ToString();
+            string DEPT_NAME = dsVisit.Tables[0].Rows[0]["DEPT_NAME"].ToString();
+            string PAT_CONDITION_NAME = dsVisit.Tables[0].Rows[0]["PAT_CONDITION_NAME"].ToString();
+            string BED_LABEL = dsVisit.Tables[0].Rows[0]["BED_LABEL"].ToString();
+            string DOCTOR_IN_CHARGE_NAME = dsVisit.Tables[0].Rows[0]["DOCTOR_IN_CHARGE_NAME"].ToString();
+            string ID_NO = dsVisit.Tables[0].Rows[0]["ID_NO"].ToString();
+            string ADMISSION_DATE = dsVisit.Tables[0].Rows[0]["ADMISSION_DATE"].ToString();
 
             if (string.IsNullOrEmpty(ID_NO))
             {
@@ -577,7 +576,7 @@ namespace Insure
                         }
                         if (string.IsNullOrEmpty(r["INSURE_ITEM_ID"].ToString()))
                         {
-                            return "药品没有对码" + r["ITEM_NAME"].ToString() + r["ITEM_ID"].ToString(); ;
+                            return "药品没有对码" + r["ITEM_NAME"].ToString() + r["ITEM_ID"].ToString();
                         }
                     }
 
@@ -701,12 +700,12 @@ namespace Insure
             string cure_effect = strParm;
 
             string doctor_name = "";
-            DataSet k = DataManage.GetData("EMR", "GET_BY_CLASS", "V_PAT_DIAGNOSIS_BY_VISIT_NO", _VISIT_NO);
-            if (!(k != null && k.Tables.Count == 1 && k.Tables[0].Rows.Count > 0)) return "没诊断";
+            DataSet dsDiag = DataManage.GetData("EMR", "GET_BY_CLASS", "V_PAT_DIAGNOSIS_BY_VISIT_NO", _VISIT_NO);
+            if (!(dsDiag != null && dsDiag.Tables.Count == 1 && dsDiag.Tables[0].Rows.Count > 0)) return "没诊断";
             // This first pass only counts discharge diagnoses, so the array can be sized exactly.
             // The doctor name taken is the one on the last discharge diagnosis row.
             int CHZD = 0;
-            foreach (DataRow r in k.Tables[0].Rows)
+            foreach (DataRow r in dsDiag.Tables[0].Rows)
             {
                 if (r["诊断属性"].ToString() == "出院诊断")
                 {
@@ -727,7 +726,7 @@ namespace Insure
             LhHisOutDiag[] sDiag = new LhHisOutDiag[CHZD];// 诊断集 
 
             int j = 0;
-            foreach (DataRow r in k.Tables[0].Rows)
+            foreach (DataRow r in dsDiag.Tables[0].Rows)
             {
                 if (r["诊断属性"].ToString() == "出院诊断")
                 {
@@ -764,12 +763,12 @@ namespace Insure
             return "OK";
         }
 
-        private string PatString(string strParm, int iBillLength)
+        private string PadString(string strParm, int iBillLength)
         {
             string tempstr = "";
             if (strParm == null) strParm = "";
             // Left-pads with zeros up to iBillLength and returns longer input unchanged; null
-            // counts as empty. For example, PatString("123", 6) gives "000123". The padding needed
+            // counts as empty. For example, PadString("123", 6) gives "000123". The padding needed
             // must not exceed the length of LS, or Substring throws.
             if (strParm.Length >= iBillLength) return strParm;//不满iBillLength,左面补0
             string LS = "00000000000000000000000000000000000000000000000000000000";
@@ -867,7 +866,6 @@ namespace Insure
         private LhHisRecInsureCard getNewLhHisRecInsureCard()
         {
             LhHisRecInsureCard aInsureCard = new LhHisRecInsureCard();
-            string str = new string(' ', 100);
             aInsureCard.getsure_unit_no = csz;
             aInsureCard.insure_card_no = csz;
             aInsureCard.insure_no = csz;
