@@ -66,8 +66,6 @@ namespace Usual
             {
                 throw new Exception("请检查远程路径！");
             }
-            string remotePath = remoteFile.Substring(0, remoteFile.LastIndexOf('/') + 1);
-            string file = remoteFile.Substring(remoteFile.LastIndexOf('/') + 1);
             MyFTP ftp = InitFtp();
             ftp.DeleteRemoteFile(remoteFile);
             ftp.DisConnect();
@@ -87,8 +85,6 @@ namespace Usual
                 {
                     throw new Exception("请检查远程路径！");
                 }
-                string remotePath = remoteFile.Substring(0, remoteFile.LastIndexOf('/'));
-                string file = remoteFile.Substring(remoteFile.LastIndexOf('/') + 1);
                 // The local copy is deleted before the download so a stale copy never stays
                 // behind.
                 FileOper.FileDelete(localFile);

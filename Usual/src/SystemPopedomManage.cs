@@ -531,7 +531,6 @@ namespace Usual
 
 		public bool ValidateIfTeam1(string ba_cod, string l_doc_id)
 		{
-			SystemPopedomManage S_popedom = new SystemPopedomManage();
 			bool IfTrue = false;
 
 			try
@@ -870,7 +869,7 @@ namespace Usual
 		/// <returns></returns>
 		public string getDoctorName(string do_id)
 		{
-			string year = "";
+			string doctorName = "";
 
 			try
 			{
@@ -883,7 +882,7 @@ namespace Usual
 			
 					if(ds.Tables[0].Rows.Count>0)
 					{
-						year = ds.Tables[0].Rows[0]["EM_NAME"].ToString();
+						doctorName = ds.Tables[0].Rows[0]["EM_NAME"].ToString();
 					}
 				}
 			}
@@ -892,7 +891,7 @@ namespace Usual
 				throw oe;
 			}
 
-			return year;
+			return doctorName;
 		}
 		
 		
@@ -901,7 +900,7 @@ namespace Usual
 
 		public string getDoctorID(string us_name)
 		{
-			string year = "";
+			string doctorId = "";
 
 			try
 			{
@@ -914,7 +913,7 @@ namespace Usual
 			
 					if(ds.Tables[0].Rows.Count>0)
 					{
-						year = ds.Tables[0].Rows[0]["PA_U_ID"].ToString();
+						doctorId = ds.Tables[0].Rows[0]["PA_U_ID"].ToString();
 					}
 				}
 			}
@@ -923,7 +922,7 @@ namespace Usual
 				throw oe;
 			}
 
-			return year;
+			return doctorId;
 		}
 		#endregion
 
@@ -949,15 +948,14 @@ namespace Usual
 			
 				if(ds.Tables[0].Rows.Count>0)
 				{
-					System.Collections.ArrayList time=new System.Collections.ArrayList();
 
 					for(int i=0;i<ds.Tables[0].Rows.Count;i++)
 					{
 						// The calendar dates are compared, so the time of day of s_time does not
 						// matter. A W_DATE or s_time that cannot be parsed throws FormatException.
-						TimeSpan nn=DateTime.Parse(ds.Tables[0].Rows[i]["W_DATE"].ToString()).Date-DateTime.Parse(s_time).Date;
+						TimeSpan dayGap=DateTime.Parse(ds.Tables[0].Rows[i]["W_DATE"].ToString()).Date-DateTime.Parse(s_time).Date;
 
-						if(nn.Days==0)
+						if(dayGap.Days==0)
 						{
 							ren=true;
 							return ren;
@@ -992,7 +990,7 @@ namespace Usual
 
 			// Stays empty when s_time is empty, and the roster is then queried with an empty
 			// W_DATE.
-			string ss="";
+			string dutyDate="";
 
 			//2008-3-27
 
@@ -1011,7 +1009,7 @@ namespace Usual
 					// matches the stored W_DATE text, e.g. "2008-3-7 10:00" becomes "2008-03-07".
 					// This expects a '-' separated date with at least three parts; a '/' separated
 					// date or a short one throws before the try block is reached.
-					ss=int.Parse(time_2[0]).ToString("D4") + "-" + int.Parse(time_2[1]).ToString("D2") + "-" + int.Parse(time_2[2]).ToString("D2");
+					dutyDate=int.Parse(time_2[0]).ToString("D4") + "-" + int.Parse(time_2[1]).ToString("D2") + "-" + int.Parse(time_2[2]).ToString("D2");
 
 				}
 			}
@@ -1024,20 +1022,20 @@ namespace Usual
 				DataSet ds = new DataSet();
 				// Only the first roster row for that date and department is checked; a second row
 				// for the same day is ignored.
-				ds = watch.GetList("W_DATE='"+SafeSql(ss)+"' and DEP_ID='"+SafeSql(de_id)+"'");
+				ds = watch.GetList("W_DATE='"+SafeSql(dutyDate)+"' and DEP_ID='"+SafeSql(de_id)+"'");
 			
 				if(ds.Tables[0].Rows.Count>0)
 				{
-					System.Collections.ArrayList time=new System.Collections.ArrayList();
+					System.Collections.ArrayList dutyIds=new System.Collections.ArrayList();
 
 					// A row carries two duty employees, EMP_ID and EMP_ID1, and the user passes if
 					// either one matches doc_id.
-					time.Add(ds.Tables[0].Rows[0]["EMP_ID"].ToString());
-					time.Add(ds.Tables[0].Rows[0]["EMP_ID1"].ToString());
+					dutyIds.Add(ds.Tables[0].Rows[0]["EMP_ID"].ToString());
+					dutyIds.Add(ds.Tables[0].Rows[0]["EMP_ID1"].ToString());
 
-                        for(int j=0;j<time.Count;j++)
+                        for(int j=0;j<dutyIds.Count;j++)
 						{
-							if(doc_id==time[j].ToString())
+							if(doc_id==dutyIds[j].ToString())
 							{
 								ren=true;
 								return ren;

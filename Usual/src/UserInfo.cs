@@ -63,7 +63,6 @@ namespace Usual
 
         static public string GetAge(string paBirthday, string paRyTime)
         {
-            string age = string.Empty;
             DateTime birthDay = DateTime.Parse(paBirthday);
             DateTime ryTime = DateTime.Parse(paRyTime);
             TimeSpan timeSpan = ryTime - birthDay;
@@ -71,18 +70,16 @@ namespace Usual
             // years), 1 to 365 days gives days, and under a day gives hours, then minutes. Exactly
             // 365 days reads "365天", not "1岁". A gap under one minute, or a negative one, falls
             // through to the fixed "10分".
-            age = (timeSpan.Days > 365) ? string.Format("{0}岁", timeSpan.Days / 365) : (timeSpan.Days > 0) ? string.Format("{0}天", timeSpan.Days) : (timeSpan.Hours > 0) ? string.Format("{0}时", timeSpan.Hours) : (timeSpan.Minutes > 0) ? string.Format("{0}分", timeSpan.Minutes) : "10分";
-            return age;
+            return (timeSpan.Days > 365) ? string.Format("{0}岁", timeSpan.Days / 365) : (timeSpan.Days > 0) ? string.Format("{0}天", timeSpan.Days) : (timeSpan.Hours > 0) ? string.Format("{0}时", timeSpan.Hours) : (timeSpan.Minutes > 0) ? string.Format("{0}分", timeSpan.Minutes) : "10分";
         }
 
         static public string GetAge(string paBirthday)
         {
-            string age = string.Empty;
             DateTime birthDay = DateTime.Parse(paBirthday);
             // The age is measured against the database server's clock, not the local machine's, so
             // every client gets the same result.
-            DateTime ryTime = DateTime.Parse(DbHelperOra.GetServerTime());
-            TimeSpan timeSpan = ryTime - birthDay;
+            DateTime serverTime = DateTime.Parse(DbHelperOra.GetServerTime());
+            TimeSpan timeSpan = serverTime - birthDay;
 
             int allDays = timeSpan.Days;
             // Uses 365-day years and 30-day months, so 400 days gives 1岁1月5天 (400 / 365 = 1, rest
@@ -94,7 +91,7 @@ namespace Usual
 
             // Zero parts are dropped, so a birthday at or after the server time, or under one day
             // old, yields an empty string.
-            age = ageYear > 0 ? string.Format("{0}岁", ageYear) : string.Empty;
+            string age = ageYear > 0 ? string.Format("{0}岁", ageYear) : string.Empty;
             age += ageMonth > 0 ? string.Format("{0}月", ageMonth) : string.Empty;
             age += ageDay > 0 ? string.Format("{0}天", ageDay) : string.Empty;
             return age;
