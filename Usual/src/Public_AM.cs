@@ -24,7 +24,7 @@ namespace Usual
        {
            // Any failure is rethrown with "throw err", which resets the stack trace to this
            // method. The same pattern is used throughout the class.
-           string GetMaxId = "";
+           string maxId = "";
            try
            {
                // The connection string is set on a static shared helper before the query. This
@@ -32,13 +32,13 @@ namespace Usual
                DBUtility.DbHelperOra.connectionString = DBUtility.PubConstant.GetConfig("DBEMR");
                // GetMaxID's result is formatted with jg. For example, "D10" pads 42 to
                // "0000000042".
-               GetMaxId = DbHelperOra.GetMaxID(tj, tablename).ToString(jg);
+               maxId = DbHelperOra.GetMaxID(tj, tablename).ToString(jg);
            }
            catch(Exception err)
            {
                throw err;
            }
-           return GetMaxId;
+           return maxId;
        }
        /// <summary>
        ///  获取科室名称
@@ -132,12 +132,12 @@ namespace Usual
                 // queries.
                 if (do_id != "")
                 {
-                    DBEmr.DAL.EMPLOYEE em_id = new DBEmr.DAL.EMPLOYEE();
-                    DataSet dr = new DataSet();
-                    dr = em_id.GetList("ID='" + SqlText(do_id) + "'");
-                    if (dr.Tables[0].Rows.Count > 0)
+                    DBEmr.DAL.EMPLOYEE em_bll = new DBEmr.DAL.EMPLOYEE();
+                    DataSet ds = new DataSet();
+                    ds = em_bll.GetList("ID='" + SqlText(do_id) + "'");
+                    if (ds.Tables[0].Rows.Count > 0)
                     {
-                        do_name = dr.Tables[0].Rows[0]["EM_NAME"].ToString();
+                        do_name = ds.Tables[0].Rows[0]["EM_NAME"].ToString();
                     }
                 }
 
@@ -670,8 +670,7 @@ namespace Usual
             DataSet ds = new DataSet();
             try
             {
-                string ss = "";
-                ss = "1=1";
+                string ss = "1=1";
                 // The dates are expected as yyyy-mm-dd. The range runs from the start of time1 to
                 // the last second of time2, both inclusive. AR_STATE '0' or '5' selects cases not
                 // yet archived.
@@ -697,7 +696,7 @@ namespace Usual
         /// <returns></returns>
         public string getZYCS(string ba_cod)
         {
-            string easr = "";
+            string count = "";
             try
             {
                 DBEmr.BLL.ARCHIVES ba_bll=new DBEmr.BLL.ARCHIVES();
@@ -705,13 +704,13 @@ namespace Usual
                 ds=ba_bll.GetList("AR_COD='"+SqlText(ba_cod)+"' and AR_STATE='4'");
                 // Returns the number of archive rows in state '4' for this case as a string. It is
                 // "0" when there are none.
-                easr = ds.Tables[0].Rows.Count.ToString();
+                count = ds.Tables[0].Rows.Count.ToString();
             }
             catch(Exception err)
             {
                 throw err;
             }
-            return easr;
+            return count;
         }
         /// <summary>
         /// 获取科室Id
@@ -872,8 +871,7 @@ namespace Usual
             DataSet ds = new DataSet();
             try
             {
-                string ss = "";
-                ss = "1=1";
+                string ss = "1=1";
                 ss = ss + " and ar.AR_COD=pa.PA_BINGAN_CODE and ar.AR_STATE='4'";
                 if (de_name != "")
                     ss = ss + " and pa.PA_RYKB='" + SqlText(this.getDe_Id(de_name)) + "'";
@@ -1145,7 +1143,7 @@ namespace Usual
                  str = (System.DateTime.Parse(DbHelperOra.GetServerTime()) - System.DateTime.Parse(ry_time)).Days.ToString();//计算住院时间
                 // Days is already an integer, so the split on '.' leaves the text unchanged.
                 string[] s = str.Split('.');
-                str = s[0].ToString();
+                str = s[0];
 
             }
 
@@ -1239,9 +1237,9 @@ namespace Usual
             string Dis_id = "";
             try
             {
-                DBEmr.BLL.DOCTOR_DIS_CONNECTION b=new DBEmr.BLL.DOCTOR_DIS_CONNECTION();
+                DBEmr.BLL.DOCTOR_DIS_CONNECTION dis_bll=new DBEmr.BLL.DOCTOR_DIS_CONNECTION();
                 DataSet ds=new DataSet();
-                ds=b.GetList("DO_EM_ID='"+SqlText(doc_id)+"'");
+                ds=dis_bll.GetList("DO_EM_ID='"+SqlText(doc_id)+"'");
                 // Only the first nursing-station link is used when a doctor has several.
                 if (ds.Tables[0].Rows.Count > 0)
                     Dis_id = ds.Tables[0].Rows[0]["DO_DIS_ID"].ToString();

@@ -227,7 +227,7 @@ namespace Usual
         /// <returns></returns>
         public static string GetDe_Id(string Pa_BA_Cod)
         {
-            string De_IDd = "";
+            string de_id = "";
             try
             {
                 DBEmr.BLL.PATIENTS pr = new DBEmr.BLL.PATIENTS();
@@ -236,14 +236,14 @@ namespace Usual
                 if (ds.Tables[0].Rows.Count > 0)
                 {
                     // The department ID comes from the PA_RYKB column of the patient row.
-                    De_IDd = ds.Tables[0].Rows[0]["PA_RYKB"].ToString();
+                    de_id = ds.Tables[0].Rows[0]["PA_RYKB"].ToString();
                 }
             }
             catch (Exception ex)
             {
                 throw ex;
             }
-            return De_IDd;
+            return de_id;
         }
 
 

@@ -23,10 +23,10 @@ namespace Usual
        /// </summary>
        public  DataSet GetSymptomInfi(string sy_state, string sy_deName)
         {
-            DBEmr.DAL.OUT_SYMPTOM h = new DBEmr.DAL.OUT_SYMPTOM();
+            DBEmr.DAL.OUT_SYMPTOM sy_bll = new DBEmr.DAL.OUT_SYMPTOM();
             DataSet ds=new DataSet();
-            if (sy_state == "00") ds = h.GetList("OUT_SYMPTOM_STATE='0'"); 
-            else ds = h.GetList("OUT_SYMPTOM_STATE='0' and OUT_SYMPTOM_DE='"+(sy_deName ?? "").Replace("'", "''")+"'");           
+            if (sy_state == "00") ds = sy_bll.GetList("OUT_SYMPTOM_STATE='0'"); 
+            else ds = sy_bll.GetList("OUT_SYMPTOM_STATE='0' and OUT_SYMPTOM_DE='"+(sy_deName ?? "").Replace("'", "''")+"'");           
           
             return ds;
         }

@@ -59,8 +59,7 @@ namespace Usual
         /// </summary>
         public static string GetPYChar(string c)
         {
-            byte[] array = new byte[2];
-            array = System.Text.Encoding.Default.GetBytes(c);
+            byte[] array = System.Text.Encoding.Default.GetBytes(c);
             if (array.Length < 2) return "*";
             int i = array[0] * 256 + array[1];
 
