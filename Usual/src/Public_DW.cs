@@ -32,7 +32,6 @@ namespace Usual
 
             try
             {
-                DBEmr.DAL.MR_FILE_INDEX mr_index = new DBEmr.DAL.MR_FILE_INDEX();
                 DbHelperOra.connectionString = PubConstant.GetConfig("DBEMR");
                 DataSet ds = new DataSet();
 
@@ -72,7 +71,6 @@ namespace Usual
             string str_num = "";
             try
             {
-                DBEmr.DAL.MR_TEMPLET_INDEX mr_index = new DBEmr.DAL.MR_TEMPLET_INDEX();
                 DbHelperOra.connectionString = PubConstant.GetConfig("DBEMR");
                 DataSet ds = new DataSet();
                 // The same text must prefix both TOPIC and MR_NAME. The first matching template
@@ -99,7 +97,6 @@ namespace Usual
 
             try
             {
-                DBEmr.DAL.MR_TEMPLET_INDEX mr_index = new DBEmr.DAL.MR_TEMPLET_INDEX();
                 DbHelperOra.connectionString = PubConstant.GetConfig("DBEMR");
                 DataSet ds = new DataSet();
                 ds = DbHelperOra.Query("select FILE_NAME from MR_FILE_INDEX where PATIENT_ID='" + SqlValue(pa_id) + "_" + SqlValue(GetBeInHospital(pa_id)) + "' and TOPIC like '" + SqlValue(filename) + "%'");
@@ -132,7 +129,6 @@ namespace Usual
 
             try
             {
-                DBEmr.DAL.MR_TEMPLET_INDEX mr_index = new DBEmr.DAL.MR_TEMPLET_INDEX();
                 DbHelperOra.connectionString = PubConstant.GetConfig("DBEMR");
                 DataSet ds = new DataSet();
                 ds = DbHelperOra.Query("select ACCESS_PATH from MR_TEMPLET_INDEX where TEMPLET_ID='" + SqlValue(tm_id) + "'");
@@ -164,7 +160,6 @@ namespace Usual
 
             try
             {
-                DBEmr.DAL.MR_TEMPLET_INDEX mr_index = new DBEmr.DAL.MR_TEMPLET_INDEX();
                 DbHelperOra.connectionString = PubConstant.GetConfig("DBEMR");
                 DataSet ds = new DataSet();
                 ds = DbHelperOra.Query("select ACCESS_PATH from MR_TEMPLET_INDEX where MR_CODE='" + SqlValue(tm_name) + "'");
@@ -607,7 +602,6 @@ namespace Usual
                 al = getTeamDocInfo(logDoc_Id);//此处返回的是医生ID，而非医生姓名
                 if (l_Hos != "" && t_hos == "")
                 {
-                    doctor_name = "";
                     // "1=1" is a neutral start so each doctor condition can be appended with " and
                     // " or " or " without special-casing the first.
                     doctor_name = "1=1";
@@ -625,7 +619,6 @@ namespace Usual
                 }
                 if (l_Hos == "" && t_hos != "")//未出院病人
                 {
-                    doctor_name = "";
                     doctor_name = "PA_LEAVEHOSPITAL_BOOKINTIME is null";
                     if (al.Count > 0)
                     {
@@ -643,7 +636,6 @@ namespace Usual
                 }
                 else //没有考虑出院与否
                 {
-                    doctor_name = "";
                     doctor_name = "1=1";
                     if (al.Count > 0)
                     {
@@ -667,7 +659,6 @@ namespace Usual
                 al = getDe_DoctorInfo_de(logDoc_Id);//返回医生ID，而非名称
                 if (l_Hos != "" && t_hos == "")
                 {
-                    doctor_name = "";
                     doctor_name = "1=1";
                     if (al.Count > 0)
                     {
@@ -683,7 +674,6 @@ namespace Usual
                 }
                 if (l_Hos == "" && t_hos != "")//为未出院
                 {
-                    doctor_name = "";
                     doctor_name = "PA_LEAVEHOSPITAL_BOOKINTIME is null";
                     if (al.Count > 0)
                     {
@@ -700,7 +690,6 @@ namespace Usual
                 }
                 else //没有考虑出院与否
                 {
-                    doctor_name = "";
                     doctor_name = "1=1";
                     if (al.Count > 0)
                     {
@@ -937,12 +926,12 @@ namespace Usual
             try
             {
                 DBEmr.BLL.PATIENTS pa = new DBEmr.BLL.PATIENTS();
-                DBEmr.Model.PATIENTS de = new DBEmr.Model.PATIENTS();
+                DBEmr.Model.PATIENTS model = new DBEmr.Model.PATIENTS();
                 DataSet dsInfo = new DataSet();
                 dsInfo = pa.GetList("PA_BINGAN_CODE='" + SqlValue(ba_cod) + "'");
                 // Throws when no patient has this record number, because Rows[0] is read without a
                 // count check. In that case nothing is logged or updated.
-                de = pa.GetModel(dsInfo.Tables[0].Rows[0]["PA_ID"].ToString());
+                model = pa.GetModel(dsInfo.Tables[0].Rows[0]["PA_ID"].ToString());
 
                 // The transfer log row is added before the patient row is updated. If the update
                 // fails, the log entry already exists.
@@ -950,20 +939,20 @@ namespace Usual
                 DBEmr.Model.DE_CHANGE_LOG lg = new DBEmr.Model.DE_CHANGE_LOG();
                 lg.DE_C_AMEND_EM_ID = em_id;
                 lg.DE_C_AMEND_TIME = DateTime.Parse(DbHelperOra.GetServerTime());
-                lg.DE_C_DE_ID = de.PA_RYKB;
+                lg.DE_C_DE_ID = model.PA_RYKB;
                 lg.DE_C_ID = GetMaxId("DE_C_ID", "DE_CHANGE_LOG", "D10");
                 // The log identifies the admission by record number plus inpatient number, in the
                 // same "_" form used by MR_FILE_INDEX and CASEHISTORY_QUESTION.
                 lg.DE_C_IDENTIFY_COD = ba_cod + "_" + GetBeInHospital(ba_cod);
                 ld.Add(lg);
                 // An unknown department name gives an empty department ID.
-                de.PA_RYKB = getDe_Id(de_Name);
+                model.PA_RYKB = getDe_Id(de_Name);
                 // Oracle stores an empty string as NULL. That makes the transferred patient match
                 // the "PA_DIAGNOSE_DR is null" filter in getPaInfo, so the new department sees the
                 // patient as awaiting a doctor.
-                de.PA_DIAGNOSE_DR = "";
+                model.PA_DIAGNOSE_DR = "";
 
-                pa.Update(de);
+                pa.Update(model);
                 b = true;
             }
             catch (Exception ex)
@@ -1165,8 +1154,7 @@ namespace Usual
             try
             {
                 DateTime _time = DateTime.Parse(br_time).Date;
-                TimeSpan temp_1 = DateTime.Parse(DbHelperOra.GetServerTime()).Date - _time;
-                int numday = temp_1.Days;
+                int numday = (DateTime.Parse(DbHelperOra.GetServerTime()).Date - _time).Days;
                 // Years are 365 days and months are 30 days, not calendar units. For example, 400
                 // days gives 400 / 365 = 1 year, remainder 35; 35 / 30 = 1 month, remainder 5;
                 // result "1岁1月5天".
@@ -1209,9 +1197,8 @@ namespace Usual
                 // For example, admitted at 10:00 yesterday and viewed at 09:00 today gives 0. Days
                 // is an int, so the string never contains a '.', and the Split below leaves it
                 // unchanged.
-                string tetmp = (DateTime.Parse(DbHelperOra.GetServerTime()) - DateTime.Parse(ry_time)).Days.ToString();
-                string[] st = tetmp.Split('.');
-                riqi = st[0].ToString();
+                string[] st = (DateTime.Parse(DbHelperOra.GetServerTime()) - DateTime.Parse(ry_time)).Days.ToString().Split('.');
+                riqi = st[0];
 
 
             }
@@ -1393,7 +1380,7 @@ namespace Usual
         /// <returns></returns>
         public string MZ_DoctorInfo_ID(string ba_id)
         {
-            string doc_name = "";
+            string doc_id = "";
             try
             {
                 DBEmr.BLL.PATIENTS pa = new DBEmr.BLL.PATIENTS();
@@ -1409,7 +1396,7 @@ namespace Usual
                     em_ds = em.GetList("ID='" + SqlValue(ds.Tables[0].Rows[0]["PA_DIAGNOSE_DR"].ToString()) + "'");
                     if (em_ds.Tables[0].Rows.Count > 0)
                     {
-                        doc_name = em_ds.Tables[0].Rows[0]["ID"].ToString();
+                        doc_id = em_ds.Tables[0].Rows[0]["ID"].ToString();
                     }
                 }
             }
@@ -1418,7 +1405,7 @@ namespace Usual
 
                 throw ex;
             }
-            return doc_name;
+            return doc_id;
         }
         /// <summary>
         /// 获得上级医生
@@ -1427,7 +1414,7 @@ namespace Usual
         /// <returns></returns>
         public string GetHigher_UpDoctor(string doc_id)
         {
-            string high_cod = "未分配";
+            string high_name = "未分配";
 
             try
             {
@@ -1440,7 +1427,7 @@ namespace Usual
 
                 if (ds.Tables[0].Rows.Count > 0)
                 {
-                    high_cod = getDoctorName(ds.Tables[0].Rows[0]["DO_EM_ID"].ToString());
+                    high_name = getDoctorName(ds.Tables[0].Rows[0]["DO_EM_ID"].ToString());
                 }
             }
             catch (Exception ex)
@@ -1449,7 +1436,7 @@ namespace Usual
                 throw ex;
             }
 
-            return high_cod;
+            return high_name;
         }
         /// <summary>
         /// 取得医师所在医师组
@@ -1595,7 +1582,7 @@ namespace Usual
         #region 查看文书归档的次数
         public string getZYCS(string ba_cod)
         {
-            string ary = "";
+            string count = "";
 
             try
             {
@@ -1604,14 +1591,14 @@ namespace Usual
                 ds = ar.GetList("AR_COD='" + SqlValue(ba_cod) + "' and AR_STATE='4'");
                 // The count is returned as text. It is "0" when the record has no archive rows in
                 // state 4.
-                ary = ds.Tables[0].Rows.Count.ToString();
+                count = ds.Tables[0].Rows.Count.ToString();
             }
             catch (Exception ex)
             {
 
                 throw ex;
             }
-            return ary;
+            return count;
         }
         #endregion
         #endregion
@@ -1698,7 +1685,7 @@ namespace Usual
         #region 依据病案号查询病人ID
         public string GetPatientID(string s_ba_cod)
         {
-            string file_name = "";
+            string pa_id = "";
 
             try
             {
@@ -1707,13 +1694,13 @@ namespace Usual
                 ds = pa.GetList("PA_BINGAN_CODE='" + SqlValue(s_ba_cod) + "'");
                 if (ds.Tables[0].Rows.Count > 0)
                 {
-                    file_name = ds.Tables[0].Rows[0]["PA_ID"].ToString();
+                    pa_id = ds.Tables[0].Rows[0]["PA_ID"].ToString();
                 }
                 else
                 {
                     // "NO" marks an unknown record number, so callers must compare against it
                     // rather than test for an empty string.
-                    file_name = "NO";
+                    pa_id = "NO";
                 }
             }
             catch (Exception ex)
@@ -1721,7 +1708,7 @@ namespace Usual
 
                 throw ex;
             }
-            return file_name;
+            return pa_id;
         }
         #endregion
 
@@ -1764,25 +1751,25 @@ namespace Usual
             {
                 // The pattern uses Directory.GetFiles wildcard rules and searches only the startup
                 // folder, not subfolders.
-                string[] tetmpstr = Directory.GetFiles(Application.StartupPath, fileTyep);
+                string[] files = Directory.GetFiles(Application.StartupPath, fileTyep);
 
-                for (int i = 0; i < tetmpstr.Length; i++)
+                for (int i = 0; i < files.Length; i++)
                 {
                     // Clearing the attributes first lets read-only or hidden files be deleted. It
                     // also runs on the three kept files.
-                    File.SetAttributes(tetmpstr[i], FileAttributes.Normal);
-                    if (tetmpstr[i] != "")
+                    File.SetAttributes(files[i], FileAttributes.Normal);
+                    if (files[i] != "")
                     {
                         // These three configuration files are kept whatever the pattern matches.
                         // EndsWith is case-sensitive, so a differently cased name would be
                         // deleted.
-                        bool first = tetmpstr[i].EndsWith("toolbardef.xml");
-                        bool second = tetmpstr[i].EndsWith("toolbark.xml");
-                        bool third = tetmpstr[i].EndsWith("update.xml");
+                        bool first = files[i].EndsWith("toolbardef.xml");
+                        bool second = files[i].EndsWith("toolbark.xml");
+                        bool third = files[i].EndsWith("update.xml");
                         // One locked or undeletable file throws and stops the loop, so later files
                         // are left in place.
                         if (first != true && second != true && third != true)
-                            File.Delete(tetmpstr[i]);
+                            File.Delete(files[i]);
                     }
                 }
             }
@@ -1801,11 +1788,10 @@ namespace Usual
             try
             {
                 DbHelperOra.connectionString = PubConstant.GetConfig("DBEMR");
-                int cout;
-                cout = DbHelperOra.ExecuteSql("update mr_file_index set FILE_FLAG='" + SqlValue(flogid) + "' where FILE_NAME='" + SqlValue(file_name) + "'");
+                int count = DbHelperOra.ExecuteSql("update mr_file_index set FILE_FLAG='" + SqlValue(flogid) + "' where FILE_NAME='" + SqlValue(file_name) + "'");
                 // Succeeds only when exactly one row changed. Zero matches return false. Duplicate
                 // file names also return false even though every matching row was updated.
-                if (cout == 1)
+                if (count == 1)
                 {
                     b = true;
                 }
@@ -2049,7 +2035,7 @@ namespace Usual
         /// <returns></returns>
         public string MZ_DoctorInfo_IID(string ba_id)
         {
-            string doc_name = "";
+            string doc_id = "";
             try
             {
                 DBEmr.BLL.PATIENTS pa = new DBEmr.BLL.PATIENTS();
@@ -2063,7 +2049,7 @@ namespace Usual
                     em_ds = em.GetList("ID='" + SqlValue(ds.Tables[0].Rows[0]["PA_DIAGNOSE_DR"].ToString()) + "'");
                     if (em_ds.Tables[0].Rows.Count > 0)
                     {
-                        doc_name = em_ds.Tables[0].Rows[0]["ID"].ToString();
+                        doc_id = em_ds.Tables[0].Rows[0]["ID"].ToString();
                     }
                 }
             }
@@ -2072,7 +2058,7 @@ namespace Usual
 
                 throw ex;
             }
-            return doc_name;
+            return doc_id;
         }
         #endregion
         #region 依据类型编号查询名称
@@ -2112,7 +2098,7 @@ namespace Usual
         /// <returns></returns>
         public string Get_Te_WTime(string file_name)
         {
-            string fileName = "";
+            string w_time = "";
             try
             {
 
@@ -2123,9 +2109,9 @@ namespace Usual
                 ds = DbHelperOra.Query("select CAPTION_DATE_TIME from MR_FILE_INDEX where FILE_NAME='" + SqlValue(file_name) + "'");
                 if (ds.Tables[0].Rows.Count > 0)
                 {
-                    fileName = ds.Tables[0].Rows[0]["CAPTION_DATE_TIME"].ToString();
+                    w_time = ds.Tables[0].Rows[0]["CAPTION_DATE_TIME"].ToString();
                 }
-                return fileName;
+                return w_time;
             }
             catch (Exception ex)
             {
